@@ -11,7 +11,7 @@ using ZarinpalIAB;
 public class BazaarInAppScript : MonoBehaviour
 {
    private string[] skuArray = { "500khas", "1000khas", "5000khas", "20000crtkhas", "6khas", "7khas", "8khas", "6khas_Offer", "1000crtkhas", "9khas_Offer", "29000khasNew" };
- [SerializeField] private GameObject gmmngr;
+ public GameObject gmmngr;
 	
     public int page = 0;
     public int iabType;
@@ -50,7 +50,7 @@ public class BazaarInAppScript : MonoBehaviour
         Zarinpal.QuerySkuDetailsFailed -= Zarinpal_QuerySkuDetailsFailed;
     }
 
-    public void InitIAB(int iabTypeee)
+    public static void InitIAB(int iabTypeee)
     {
 
        
@@ -94,7 +94,7 @@ public class BazaarInAppScript : MonoBehaviour
 
     public void purchaseProduct(String sku, long qeimat)
     {
-        iabType=  PlayerPrefs.GetInt("iabTTTyp");
+        iabType=  MultiStore.iabType;
         if (iabType == 1 )
         {
 
@@ -504,7 +504,7 @@ ShowDialogg("خرید تکمیل نشد...", true);
          
             private void SaveCc(int AdxRvC, string itemName,string sku)
         {
-            int bffgh78 = int.Parse(decoood(PlayerPrefs.GetString("lxRvCl", "OTAw")));
+            int bffgh78 = int.Parse(decoood(PlayerPrefs.GetString("lxRvCl", "NjAw")));
             bffgh78 += AdxRvC;
             PlayerPrefs.SetString("lxRvCl", encoood(bffgh78.ToString()));
             PlayerPrefs.SetInt("lxRvClFk", bffgh78 - 10);
@@ -537,26 +537,12 @@ ShowDialogg("خرید تکمیل نشد...", true);
 
 
 
-                    if(int.Parse(words[5])==1 || int.Parse(words[6])==1 )
-                    {
-                        PlayerPrefs.SetInt( "FnItHOO", PlayerPrefs.GetInt("FnItHOO")+1 );
-                        PlayerPrefs.SetInt( "FnItHOObfr", PlayerPrefs.GetInt("FnItHOObfr")+1 );
-                        PlayerPrefs.SetInt( "FnHOOLeb", PlayerPrefs.GetInt("FnHOOLeb")+int.Parse(words[5]) );
-                        PlayerPrefs.SetInt( "FnHOOMsh", PlayerPrefs.GetInt("FnHOOMsh")+int.Parse(words[6]) );
-                    }
-                    
-                        
-                    if(int.Parse(words[7])==1 || int.Parse(words[8])==1)
-                    {
-                        PlayerPrefs.SetInt( "FnItAKR", PlayerPrefs.GetInt("FnItAKR")+1 );
-                        PlayerPrefs.SetInt( "FnItAKRbfr", PlayerPrefs.GetInt("FnItAKRbfr")+1 );
-						
-                        PlayerPrefs.SetInt( "FnAKRLeb", PlayerPrefs.GetInt("FnAKRLeb")+int.Parse(words[7]) );
-                        PlayerPrefs.SetInt( "FnAKRJah", PlayerPrefs.GetInt("FnAKRJah")+int.Parse(words[8]) );
-                    }
-                   
+                    if(int.Parse(words[5])!=0)
+                        PlayerPrefs.SetInt( "MMooLebsAchv"+words[5], 1 );
+                    if(int.Parse(words[6])!=0)
+                        PlayerPrefs.SetInt( "SSooMashAchv"+words[6], 1 );
 
-            SaveCc(int.Parse(words[9]), itemName, sku);
+            SaveCc(int.Parse(words[7]), itemName, sku);
 
            PlayerPrefs.SetInt("LHEoffrSh", PlayerPrefs.GetInt("LHEoffrShMx",0));
         }

@@ -125,7 +125,7 @@ public class Challengs : MonoBehaviour
         yield return null;
     }
 
-    public virtual void ChengeParent_Icon(Transform newParnt, int situation)
+    public virtual void ChengeParent_Icon(Transform newParnt = null, int situation = -1)
     {
 
         // Situation -1 always returns the icon to its original parent; other values move it only
@@ -157,7 +157,7 @@ public class Challengs : MonoBehaviour
     /// KEEP GAME BEFORE AND SEND IT BEFORE THIS PAGE>EXIT
     /// </summary>
 
-    protected void EnableChallng_ParntAndState(int this_state)
+    protected void EnableChallng_ParntAndState(int this_state = 500)
     {
         creatDialogIfNotExcited();
         // Entering only when the state differs keeps stateEnter from being overwritten with 500 or
@@ -272,7 +272,7 @@ public class Challengs : MonoBehaviour
     /// <summary>
     /// challng_parent_status.
     /// </summary>
-    public void PlusStep(bool permiss)
+    public void PlusStep(bool permiss = true)
     {
         if (permiss) { step++; }
     }
@@ -394,7 +394,7 @@ public class Challengs : MonoBehaviour
     }
 
 
-    protected void OnClickGiftBox(int stepTmp, int firstGiftstep, Transform giftButtonPrnt, float paddingX)
+    protected void OnClickGiftBox(int stepTmp, int firstGiftstep, Transform giftButtonPrnt, float paddingX = 0)
     {
         // A second click on the same open gift box just closes it.
         if (stepTmp == lastGiftClick && GiftInBoxObj.GetChild(0).gameObject.activeSelf)

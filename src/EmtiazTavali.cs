@@ -9,13 +9,6 @@ using GoogleMobileAds.Api;
 using ArabicSupport;
 using System.Runtime.InteropServices;
 using TMPro;
-using static GlobalVariables;
-using static GameMngr;
-using static BazarMngr;
-using static DataBaseMngr;
-using static GameDialogsSetting;
-using static RevivalMngr;
-using static WaitingMngr;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
@@ -51,7 +44,7 @@ public class EmtiazTavali : Challengs
         {
             EnableChallng_ParntAndState();
 
-            yield return new WaitForSeconds(Get_delayShwTik());
+            yield return new WaitForSeconds(GameMngr.Get_delayShwTik());
             Onclick_Challeng();
 
             EventDlg.GetChild(0).GetChild(0).GetChild(1).gameObject.SetActive(true);
@@ -74,9 +67,9 @@ public class EmtiazTavali : Challengs
                 EventDlg.GetChild(0).GetChild(0).GetChild(4).GetComponent<Button>().onClick.AddListener(delegate
                 {
                     EventDlg.gameObject.SetActive(false);
-                    setState(stateTmp);
-                    playEventSound();
-                    ActivateChallenges();
+                    GameMngr.setState(stateTmp);
+                    GameMngr.playEventSound();
+                    GameMngr.ActivateChallenges();
                 });
 
                 OnClickGiftBox(2, 1, EventDlg.GetChild(0).GetChild(0).GetChild(0).GetChild(3), 0);
@@ -87,7 +80,7 @@ public class EmtiazTavali : Challengs
 
         // The part of the object name before the first underscore identifies this challenge to the
         // shared UI.
-        EnableChallng_UiTask(true, gameObject.name.Split('_')[0]);
+        GameMngr.EnableChallng_UiTask(true, gameObject.name.Split('_')[0], null);
     }
     public override IEnumerator UpdateChallengIcon_AftrWin(int situation)
     {
@@ -95,21 +88,21 @@ public class EmtiazTavali : Challengs
         {
             // itemCountBfr records the score already announced. The "+N" popup therefore plays
             // once per gain, and only when a combo is pending.
-            if (itemCount > itemCountBfr && Get_comboTavaliTmp() > 0)
+            if (itemCount > itemCountBfr && GameMngr.Get_comboTavaliTmp() > 0)
             {
                 itemCountBfr = itemCount;
                 PlayerPrefs.SetInt(keyBase + "Scorrr_Bfr", itemCountBfr);
 
-                delayTmp = Get_challng_EffDelay();
+                delayTmp = GameMngr.Get_challng_EffDelay();
                 // Each challenge that plays an effect pushes the shared delay forward by 1 second.
                 // This staggers their popups instead of overlapping them.
-                Set_challng_EffDelay(delayTmp + 1f);
+                GameMngr.Set_challng_EffDelay(delayTmp + 1f);
                 // The wait uses the delay read before it was incremented, so this challenge keeps
                 // its own slot.
                 yield return new WaitForSeconds(delayTmp);
                 transform.GetChild(3).gameObject.SetActive(true);
-                transform.GetChild(3).GetChild(1).GetComponent<Text>().text = "+" + Get_comboTavaliTmp();
-                playEventSound(plus, 3);
+                transform.GetChild(3).GetChild(1).GetComponent<Text>().text = "+" + GameMngr.Get_comboTavaliTmp();
+                GameMngr.playEventSound(plus, 3);
                 yield return new WaitForSeconds(1f);
                 transform.GetChild(3).gameObject.SetActive(false);
                 yield break;
@@ -128,7 +121,7 @@ public class EmtiazTavali : Challengs
     {
         // Pending combo points are not yet in itemCount. The warning text depends on whether
         // losing now would throw them away.
-        if (Get_comboTavaliTmp() > 0)
+        if (GameMngr.Get_comboTavaliTmp() > 0)
         {
             parenttt.GetComponent<Text>().text = "اگه ببازی امتیازاتی که بدست آوردی از دست میدی!";
         }
@@ -138,14 +131,14 @@ public class EmtiazTavali : Challengs
         }
         // The preview adds pending combo points to the saved score. For example, 25 saved plus 4
         // pending against 30 shows 29 / 30.
-        forsatUi.transform.GetChild(1).GetComponent<Image>().fillAmount = (float)(itemCount + Get_comboTavaliTmp()) / (float)needstepItem;
-        forsatUi.transform.GetChild(2).GetComponent<Text>().text = (itemCount + Get_comboTavaliTmp()) + " / " + needstepItem;
+        forsatUi.transform.GetChild(1).GetComponent<Image>().fillAmount = (float)(itemCount + GameMngr.Get_comboTavaliTmp()) / (float)needstepItem;
+        forsatUi.transform.GetChild(2).GetComponent<Text>().text = (itemCount + GameMngr.Get_comboTavaliTmp()) + " / " + needstepItem;
         forsatUi.transform.GetChild(3).GetComponent<Image>().sprite = stepsIcon[step];
     }
     public override void plusChallngItem()
     {
         // Combo points enter the saved score only here. Until this runs, itemCount excludes them.
-        itemCount += Get_comboTavaliTmp();
+        itemCount += GameMngr.Get_comboTavaliTmp();
         PlayerPrefs.SetInt(keyBase + "Scorrr", itemCount);
     }
     public override void checkChalleng_Steps()
@@ -163,7 +156,7 @@ public class EmtiazTavali : Challengs
         {
             // The end sequence only starts when the game state is 0 and the help flag is off.
             // Otherwise this check just runs again on a later call.
-            if (getGameState() == 0 && !Get_HlpOvred())
+            if (GameMngr.getGameState() == 0 && !GameMngr.Get_HlpOvred())
             {
                 StartCoroutine(OnEnd_ChallengTime());
             }
@@ -183,7 +176,7 @@ public class EmtiazTavali : Challengs
         needstepItem = challng_Item_step(befrStep);
 
         EventDlg.GetChild(0).gameObject.SetActive(true);
-        playEventSound(music, 1);
+        GameMngr.playEventSound(music, 1);
         // Each branch fills the finished segments to 1 and the current one to its ratio. It also
         // moves and rotates the counter label onto that segment.
         if (befrStep == 0)
@@ -247,7 +240,7 @@ public class EmtiazTavali : Challengs
     /// </summary>
     public void plusItem_test()
     {
-        Set_challng_EffDelay(0f);
+        GameMngr.Set_challng_EffDelay(0f);
         itemCount += 10;
         PlayerPrefs.SetInt(keyBase + "Scorrr", itemCount);
         StartCoroutine(UpdateChallengIcon_AftrWin(0));
@@ -259,7 +252,7 @@ public class EmtiazTavali : Challengs
         // The dialog is opened with state 501 and then redrawn through Onclick_Challeng. The start
         // and close controls are hidden until the animation has played.
         EnableChallng_ParntAndState(501);
-        yield return new WaitForSeconds(Get_delayShwTik());
+        yield return new WaitForSeconds(GameMngr.Get_delayShwTik());
         Onclick_Challeng();
         EventDlg.GetComponent<Image>().color = Color.clear;
         EventDlg.GetChild(0).GetChild(0).GetChild(2).GetChild(1).gameObject.SetActive(false);
@@ -286,7 +279,7 @@ public class EmtiazTavali : Challengs
             // step, finishing stage 0 gives step 1, which pays "coin@25".
             PlusStep();
             PlayerPrefs.SetInt(keyBase + "Stp", step);
-            playEventSound(barEff, 3);
+            GameMngr.playEventSound(barEff, 3);
             // A step equal to stepsIcon.Length means the last stage has been finished. That case
             // takes the else branch, which closes the event instead of showing a next stage.
             if (step < stepsIcon.Length)
@@ -294,8 +287,8 @@ public class EmtiazTavali : Challengs
                 yield return new WaitForSeconds(2.5f);
                 // befrStep still holds the stage that was just finished until it is updated below.
                 // So the gift shows the icon of the completed stage, not the new one.
-                enableChallengGift(true, stepsIcon[befrStep], GiftBaseStep(step));
-                playEventSound(giftOpen, 3);
+                GameMngr.enableChallengGift(true, stepsIcon[befrStep], GiftBaseStep(step));
+                GameMngr.playEventSound(giftOpen, 3);
                 yield return new WaitForSeconds(.5f);
                 needstepItem = challng_Item_step(step);
                 iconStep.GetComponent<Image>().sprite = stepsIcon[step];
@@ -327,11 +320,11 @@ public class EmtiazTavali : Challengs
                 // When the final stage is done, the base end logic runs in parallel. The challenge
                 // is then deregistered before the last gift is shown.
                 StartCoroutine(base.OnEnd_ChallengTime());
-                updateChallengActive(gameObject.name.Split('_')[0], gameObject);
+                GameMngr.updateChallengActive(gameObject.name.Split('_')[0], gameObject);
 
                 yield return new WaitForSeconds(2.5f);
-                enableChallengGift(true, stepsIcon[befrStep], GiftBaseStep(step));
-                playEventSound(giftOpen, 3);
+                GameMngr.enableChallengGift(true, stepsIcon[befrStep], GiftBaseStep(step));
+                GameMngr.playEventSound(giftOpen, 3);
                 EventDlg.GetChild(0).GetChild(0).GetChild(2).GetChild(1).gameObject.SetActive(true);
                 EventDlg.GetChild(0).GetChild(0).GetChild(4).gameObject.SetActive(true);
                 EventDlg.GetChild(0).GetChild(0).GetChild(3).GetChild(0).GetComponent<Text>().text = Fa.faConvert("تمام");
@@ -358,7 +351,7 @@ public class EmtiazTavali : Challengs
             // If time ran out before the stage target was met, no points are spent and no gift is
             // given; the event simply closes.
             StartCoroutine(base.OnEnd_ChallengTime());
-            updateChallengActive(gameObject.name.Split('_')[0], gameObject);
+            GameMngr.updateChallengActive(gameObject.name.Split('_')[0], gameObject);
             EventDlg.GetChild(0).GetChild(0).GetChild(3).GetChild(0).GetComponent<Text>().text = Fa.faConvert("تمام");
             yield return new WaitForSeconds(2f);
             EventDlg.GetChild(0).GetChild(0).GetChild(2).GetChild(1).gameObject.SetActive(true);

@@ -70,7 +70,7 @@ public class EmtiazZaman : Challengs
         }
         // The part of the object name before the first '_' is the challenge key that GameMngr
         // uses.
-        GameMngr.EnableChallng_UiTask(true, gameObject.name.Split('_')[0]);
+        GameMngr.EnableChallng_UiTask(true, gameObject.name.Split('_')[0], null);
     }
     /// <summary>
     /// After a win, shows a short "+N" popup for the combo bonus, then refreshes the step icon.
@@ -100,7 +100,7 @@ public class EmtiazZaman : Challengs
         }
         iconStep.GetComponent<Image>().sprite = stepsIcon[step];
     }
-    public override (bool okToshw, bool forSituatnAlon) ChallengePermission(string gameTyp, string mozuatLevel, int situation)
+    public override (bool enablePermission_parnt, bool enableIcon) ChallengePermission(string gameTyp, string mozuatLevel, int situation)
     {
         bool okToshw = (gameTyp == "Mamooli" || gameTyp == "Muuuusahk");
         return (okToshw, false);

@@ -306,7 +306,7 @@ public partial class GameManagerScript : MonoBehaviour
 	/// then 30, 42 and 60 per tier. Each band starts where the one before it would continue, so the
 	/// sequence has no gaps or jumps.
 	/// </summary>
-	int lvlChanger(int fsl)
+	public static int lvlChanger(int fsl)
     {
 		if (fsl == 0)
 			return 1;

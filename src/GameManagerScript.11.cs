@@ -534,7 +534,7 @@ public partial class GameManagerScript : MonoBehaviour
             OfferShw = OfferShwMx;
             PlayerPrefs.SetInt("LHEoffrSh", OfferShw);
             GoalGrp.GetChild(10).GetComponent<RectTransform>().anchoredPosition = new Vector2(GoalGrp.GetChild(10).GetComponent<RectTransform>().anchoredPosition.x, -240f);
-            StartCoroutine(chngLebs(true, true));
+            StartCoroutine(chngLebs(true, true, 2f));
             PlaySound(allaudio[9]);
             PlaySound(allaudio[23]);
         }

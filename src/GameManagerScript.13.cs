@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using Google.Play.Review;
 using GoogleMobileAds.Api;
 using ArabicSupport;
@@ -28,7 +29,7 @@ public partial class GameManagerScript : MonoBehaviour
             PlaySound(allaudio[5]);
             // The reward depends on the zone id of the ad that paid out. A zone matching none of
             // the three still runs the shared counter and cooldown below.
-            if (tapsellPlusAdModel.zoneId == "COINS_REWARD_ZONE_ID")
+            if (tapsellPlusAdModel.zoneId == "YOUR_TAPSELL_ZONE_ID_0")
             {
                 // The stored coin total runs 10 above what the player sees. Every label below and
                 // the plain int key hold xRvC - 10, while the encoded string key holds the full
@@ -45,7 +46,7 @@ public partial class GameManagerScript : MonoBehaviour
                 FrstDlog.GetChild(1).GetComponentInChildren<Text>().text = "" + (xRvC - 10);
                 PlayerPrefs.SetInt("SrvSeVdCC", PlayerPrefs.GetInt("SrvSeVdCC", 0) + 1);//ad
             }
-            else if (tapsellPlusAdModel.zoneId == "ENERGY_REWARD_ZONE_ID")
+            else if (tapsellPlusAdModel.zoneId == "YOUR_TAPSELL_ZONE_ID_1")
             {
                 enrg++;
                 PlayerPrefs.SetInt("DsHsEnn", enrg);
@@ -70,7 +71,7 @@ public partial class GameManagerScript : MonoBehaviour
                 GameObject.Find("Effect").GetComponent<ParticleSystem>().transform.position = BoostrDlg.transform.GetChild(2).position;
                 GameObject.Find("Effect").GetComponent<ParticleSystem>().Play();
             }
-            else if (tapsellPlusAdModel.zoneId == "DRINK_REWARD_ZONE_ID")
+            else if (tapsellPlusAdModel.zoneId == "YOUR_TAPSELL_ZONE_ID_2")
             {
                 showDialog("یک لیوان شربت خنک گرفتی\nبریم آرومش کنیم", true);
 

@@ -57,7 +57,7 @@ public partial class GameManagerScript : MonoBehaviour
     /// Locks the canvas, then starts every challenge icon's after-win animation, walking the list
     /// in reverse. Input comes back only after delay seconds.
     /// </summary>
-    private void chlshEffctChallng(float delay, int situation, bool plus, Transform parent)
+    private void chlshEffctChallng(float delay, int situation = 0, bool plus = false, Transform parent = null)
     {
         challng_EffDelay = delay;
         Debug.Log("chlshEffctChallng0 :::::::: " + challng_EffDelay);

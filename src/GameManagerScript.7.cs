@@ -1,4 +1,5 @@
 using Google.Play.Review;
+using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Networking;
@@ -571,7 +572,7 @@ public partial class GameManagerScript : MonoBehaviour
     /// backwards. Otherwise it saves the current time and returns true. On the first run the
     /// default is the current time, so it returns true.
     /// </summary>
-    private bool checkUserBackTime()
+    public static bool checkUserBackTime()
     {
         if ((System.DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond) >= System.Convert.ToInt64(PlayerPrefs.GetString("LstNowTimSve", (System.DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond).ToString())))
         {
@@ -598,8 +599,9 @@ public partial class GameManagerScript : MonoBehaviour
     /// both only when sound is 0. 2 pauses. 3 plays the event clip and 4 plays
     /// allaudio[oneShotAudioId], both through PlaySound.
     /// </summary>
-    public void playEventSound(AudioClip EventAudio, int EnterExitPause, int oneShotAudioId)
+    public void playEventSound(AudioClip EventAudio = null, int volumee = 0, int oneShotAudioId = 0)
     {
+        int EnterExitPause = volumee;
         Debug.Log("play Event Sound: " + EnterExitPause + "   ");
         if (EnterExitPause == 1)
         {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using TapsellPlusSDK;
 using UnityEngine;
 using UnityEngine.EventSystems;

@@ -72,9 +72,9 @@ public partial class MenuButtonScript : MonoBehaviour {
                 SS.transform.GetChild(0).GetChild(4).GetChild(0).GetChild(0).GetComponent<Text>().text = "-";
             }
             // Coins are always shown as xRvC - 10. The starting 110 appears as 100.
-            SS.transform.GetChild(1).gameObject.GetComponentInChildren<Text>().text = faConvert(xRvC - 10 + "");
+            SS.transform.GetChild(1).gameObject.GetComponentInChildren<Text>().text = Fa.faConvert(xRvC - 10 + "");
             Debug.Log("resumed");
-            checkUserBackTime();
+            GameManagerScript.checkUserBackTime();
             teleClicked = false;
             insClicked = false;
             MultiStore.page = 1;
@@ -96,7 +96,7 @@ public partial class MenuButtonScript : MonoBehaviour {
             catch (Exception) { }
             if (lebasDlg != null)
             {
-                explainItmDlg.GetChild(1).GetComponentInChildren<Text>().text = faConvert(xRvC - 10 + "");
+                explainItmDlg.GetChild(1).GetComponentInChildren<Text>().text = Fa.faConvert(xRvC - 10 + "");
             }
         }
     }
@@ -212,7 +212,7 @@ public partial class MenuButtonScript : MonoBehaviour {
         if (hlpNmMz >= 9) {
             obj.transform.localPosition = new Vector2(0, -12.8f);
         }
-        obj.transform.GetChild(0).GetComponentInChildren<TextMesh>().text = faConvert(expl);
+        obj.transform.GetChild(0).GetComponentInChildren<TextMesh>().text = Fa.faConvert(expl);
         obj.transform.GetChild(0).transform.GetChild(2).transform.GetChild(0).gameObject.SetActive(showBtn);
         obj.transform.GetChild(1).gameObject.SetActive(showHnd);
         obj.transform.GetChild(1).localPosition = poss;
@@ -493,7 +493,7 @@ public partial class MenuButtonScript : MonoBehaviour {
             form.AddField("dvmy", gftDs);
             // Fields are joined with '@' and read by position. Adding, removing or reordering one
             // shifts every later field.
-            form.AddField("DatMy", (lvlChanger(lastfsl) + lastlvl) + "@" + diff + "@" + (xRvC - 10) + "@" +
+            form.AddField("DatMy", (GameManagerScript.lvlChanger(lastfsl) + lastlvl) + "@" + diff + "@" + (xRvC - 10) + "@" +
                                     boost1 + "@" + boost2 + "@" + boost3 + "@" + kmmk1 + "@" + kmmk2 + "@" + kmmk3 + "@" +
                                     PlayerPrefs.GetString("srvByItm") + "@" + srvVifrom + "@" + boostNmr + "@" +
                                     PlayerPrefs.GetInt("QPplAAA") + "@" + boostSrd + "@" +
@@ -620,8 +620,8 @@ public partial class MenuButtonScript : MonoBehaviour {
     /// faConvert is used in field initializers, which cannot reach instance members, so it must be
     /// static.
     /// </summary>
-    private readonly string dyStr = faConvert("روز  ");
-    private readonly string hrsStr = faConvert("ساعت  ");
-    private readonly string minStr = faConvert("دقیقه ");
-    private readonly string secStr = faConvert("ثانیه");
+    private readonly string dyStr = Fa.faConvert("روز  ");
+    private readonly string hrsStr = Fa.faConvert("ساعت  ");
+    private readonly string minStr = Fa.faConvert("دقیقه ");
+    private readonly string secStr = Fa.faConvert("ثانیه");
 }

@@ -182,7 +182,7 @@ public class Mozuee : Challengs
         // The end dialog opens only in the menu with no help overlay up. Otherwise it is deferred
         // to the next call after a win.
         if ((itemCount >= itemData(step).Item1) || (differUnlk <= 0))
-            if (GameMngr.getGameState() == GameMngr.GAME_STATE.MENU && !GameMngr.Get_HlpOvred())
+            if (GameMngr.getGameState() == 0 && !GameMngr.Get_HlpOvred())
                 StartCoroutine(OnEnd_ChallengTime());
     }
 

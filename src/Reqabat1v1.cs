@@ -335,7 +335,7 @@ public class Reqabat1v1 : Challengs
     /// <summary>
     /// Entry is always allowed, and the page never changes.
     /// </summary>
-    public override (bool Enter, bool chngPageU) ChallengePermission(string gameTyp, string mozuatLevel, int situation)
+    public override (bool enablePermission_parnt, bool enableIcon) ChallengePermission(string gameTyp, string mozuatLevel, int situation)
     {
         return (Enter: true, chngPageU: false);
     }
@@ -625,8 +625,9 @@ public class Reqabat1v1 : Challengs
                 else
                 {
                     GameMngr.setState(501);
+                    PlusStep(true);
                     StartCoroutine(base.OnEnd_ChallengTime());
-                    GameMngr.updateChallengActive(name: this.gameObject.name.Split('_')[0], gameObject: this.gameObject);
+                    GameMngr.updateChallengActive(this.gameObject.name.Split('_')[0], this.gameObject);
                     EventDlg.GetChild(0).GetChild(0).GetChild(4).GetComponentInChildren<Text>().text = "خروج".faConvert();
                 }
                 // The reward and buttons appear only after the win animation has had 5.5 seconds
@@ -646,7 +647,7 @@ public class Reqabat1v1 : Challengs
                 EventDlg.GetChild(0).GetChild(0).GetChild(0).GetChild(5).localScale = new Vector2(-1, 1);
                 GameMngr.setState(501);
                 StartCoroutine(base.OnEnd_ChallengTime());
-                GameMngr.updateChallengActive(name: this.gameObject.name.Split('_')[0], gameObject: this.gameObject);
+                GameMngr.updateChallengActive(this.gameObject.name.Split('_')[0], this.gameObject);
                 EventDlg.GetChild(0).GetChild(0).GetChild(3).GetChild(0).GetComponent<Text>().text = "تمام".faConvert();
                 EventDlg.GetChild(0).GetChild(0).GetComponent<Animator>().SetTrigger("fail");
                 yield return new WaitForSeconds(3);
@@ -672,7 +673,7 @@ public class Reqabat1v1 : Challengs
             EventDlg.GetChild(0).GetChild(0).GetChild(7).GetChild(3).GetComponent<Button>().onClick.AddListener(() =>
             {
                 EventDlg.GetChild(0).GetChild(0).GetChild(7).gameObject.SetActive(false);
-                GameMngr.updateChallengActive(name: this.gameObject.name.Split('_')[0], gameObject: this.gameObject);
+                GameMngr.updateChallengActive(this.gameObject.name.Split('_')[0], this.gameObject);
                 EventDlg.gameObject.SetActive(false);
                 GameMngr.setState(stateTmp);
                 GameMngr.playEventSound();

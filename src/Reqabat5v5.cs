@@ -105,6 +105,7 @@ public class Reqabat5v5 : Challengs
         }
         else
         {
+            lastCar = PlayerPrefs.GetInt("LsssstMshEvn");
             ItemAd adTmp = Resources.Load<ItemAd>("Mashin/" + PlayerPrefs.GetInt("LsssstMshEvn") + "_icon");
             iconStep.sprite = adTmp.bannr;
             carGift = adTmp.bannr;

@@ -1,0 +1,184 @@
+// The player: the engine host's part. It holds the scene and prefab tables, runs frames and reads commands.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public static class Player
+{
+    /// <summary>Each scene's root objects with the scripts on them; the first scene is the one the game starts at.</summary>
+    public static readonly (string scene, (string obj, string[] scripts)[] roots)[] SceneTable =
+    {
+        ("Splash", new[] { ("Splash", new[] { "Splashplay" }) }),
+        ("Mp", new[] { ("GameManager", new[] { "MenuButtonScript", "BazaarInAppScript", "NativeShareScript", "AudioSource" }) }),
+        ("Scene1", new[] {
+            ("cnvs", new[] { "GraphicRaycasterScript" }),
+            ("GameManager", new[] { "GameManagerScript", "BazaarInAppScript", "NativeShareScript", "AudioSource" }) }),
+        ("Khoone", new[] { ("Decor", new[] { "DecorScript" }) }),
+        ("Amngr", new[] { ("Manager", new[] { "mngA", "NativeShareScript", "AudioSource" }) }),
+    };
+
+    /// <summary>Items a scene holds that its scripts count or reveal: a path under a root object, how many, shown or hidden.</summary>
+    public static readonly (string scene, string path, int count, bool shown)[] SceneItems =
+    {
+        ("Khoone", "Decor/0/0/0/1", 12, false),
+    };
+
+    /// <summary>The challenge prefabs the game scene loads as Challengs/&lt;Name&gt;: an object holding that script.</summary>
+    public static readonly string[] Challenges = { "Mozuee", "EmtiazTavali", "EmtiazZaman", "Reqabat1v1", "Badbadak", "GolAfsane", "Reqabat5v5" };
+
+    static readonly Assembly[] assemblies = { typeof(Engine).Assembly, Assembly.Load("Game") };
+
+    /// <summary>A script or engine component type by name; null while its file is still out of the build.</summary>
+    public static Type TypeNamed(string name) =>
+        assemblies.Select(a => a.GetTypes().FirstOrDefault(t => t.Name == name && typeof(Component).IsAssignableFrom(t))).FirstOrDefault(t => t != null);
+
+    /// <summary>Fills the engine's scene and asset tables and starts the game server stand-in.</summary>
+    public static void Setup()
+    {
+        Engine.Reset();
+        PlayerPrefs.Reload();
+        Engine.Scenes.Clear();
+        Engine.SceneOrder.Clear();
+        foreach (var (scene, roots) in SceneTable)
+        {
+            Engine.SceneOrder.Add(scene);
+            Engine.Scenes[scene] = () => Build(scene, roots);
+        }
+        Engine.Assets.Clear();
+        var holder = TypeNamed("ItemObjectHoldr") ?? Type.GetType("ItemObjectHoldr, Game");
+        foreach (var name in Challenges)
+        {
+            var type = TypeNamed(name);
+            if (type == null || holder == null) continue;
+            Engine.Assets["Challengs/" + name] = () => Prefab(holder, name, type);
+        }
+        GameServer.Start();
+    }
+
+    static UnityEngine.Object Prefab(Type holderType, string name, Type script)
+    {
+        var holder = (ScriptableObject)Activator.CreateInstance(holderType);
+        holder.name = name;
+        var prefab = (GameObject)Resources.Load("Prefabs/" + name, typeof(GameObject));
+        prefab.name = name;
+        Engine.Place(prefab, script);
+        holderType.GetField("prefab").SetValue(holder, prefab);
+        return holder;
+    }
+
+    // A scene as Unity loads it: every root object first, then the scripts placed and wired, then all awake.
+    static void Build(string scene, (string obj, string[] scripts)[] roots)
+    {
+        var made = roots.Select(r => { var g = new GameObject(r.obj); g.SetActive(false); return g; }).ToList();
+        foreach (var (_, path, count, shown) in SceneItems.Where(h => h.scene == scene))
+            for (int i = 0; i < count; i++)
+                Child(made.First(g => g.name == path.Split('/')[0]).transform, path.Split('/').Skip(1).Append("" + i)).gameObject.SetActive(shown);
+        for (int i = 0; i < roots.Length; i++)
+            foreach (var s in roots[i].scripts)
+            {
+                var t = TypeNamed(s);
+                if (t != null) Engine.Place(made[i], t);
+            }
+        foreach (var g in made) g.SetActive(true);
+    }
+
+    /// <summary>Starts the game at its first scene.</summary>
+    public static void Start()
+    {
+        Setup();
+        SceneManager.Load(SceneTable[0].scene);
+    }
+
+    public static void Frames(int n) { for (int i = 0; i < n; i++) Engine.Frame(); }
+    public static void Seconds(float s) => Frames((int)Math.Ceiling(s / Engine.Step));
+
+    /// <summary>The first script (or component) of that type in the loaded scene.</summary>
+    public static T Script<T>() where T : Component => UnityEngine.Object.FindObjectOfType<T>();
+
+    /// <summary>Resolves "@Root/child/…" (a child by index or by name) to a GameObject.</summary>
+    public static GameObject Path(string path)
+    {
+        var parts = path.TrimStart('@').Split('/');
+        return Child(GameObject.Find(parts[0]).transform, parts.Skip(1)).gameObject;
+    }
+
+    static Transform Child(Transform t, IEnumerable<string> parts)
+    {
+        foreach (var p in parts) t = int.TryParse(p, out var i) ? t.GetChild(i) : t.Find(p);
+        return t;
+    }
+
+    /// <summary>Calls a public method of a script in the loaded scene, as a wired button does.</summary>
+    public static object Call(string target, params string[] args)
+    {
+        var dot = target.LastIndexOf('.');
+        var type = TypeNamed(target.Substring(0, dot)) ?? throw new ArgumentException("no script " + target.Substring(0, dot));
+        var script = UnityEngine.Object.FindObjectOfType(type) ?? throw new ArgumentException("no " + type.Name + " in the scene");
+        var method = type.GetMethods(BindingFlags.Public | BindingFlags.Instance)
+            .FirstOrDefault(m => m.Name == target.Substring(dot + 1) && m.GetParameters().Length == args.Length)
+            ?? throw new ArgumentException("no public method " + target + " taking " + args.Length + " arguments");
+        var values = method.GetParameters().Select((p, i) => Convert(args[i], p.ParameterType)).ToArray();
+        var result = method.Invoke(script, values);
+        if (result is System.Collections.IEnumerator e) ((MonoBehaviour)script).StartCoroutine(e);
+        return result;
+    }
+
+    static object Convert(string s, Type t)
+    {
+        if (t == typeof(GameObject)) return Path(s);
+        if (t == typeof(Transform)) return Path(s).transform;
+        if (t == typeof(string)) return s;
+        if (t.IsEnum) return Enum.Parse(t, s);
+        return System.Convert.ChangeType(s, t, CultureInfo.InvariantCulture);
+    }
+
+    /// <summary>The texts shown by active objects, in hierarchy order.</summary>
+    public static List<string> ScreenTexts() =>
+        UnityEngine.Object.FindObjectsOfType<UnityEngine.UI.Text>().Where(x => x.isActiveAndEnabled && !string.IsNullOrEmpty(x.text))
+            .Select(x => x.transform.name + ": " + x.text).ToList();
+
+    /// <summary>Runs one command line; false when the player should stop.</summary>
+    public static bool Run(string line)
+    {
+        var w = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        if (w.Length == 0 || w[0].StartsWith("#")) return true;
+        try
+        {
+            switch (w[0])
+            {
+                case "frames": Frames(w.Length > 1 ? int.Parse(w[1]) : 1); break;
+                case "seconds": Seconds(float.Parse(w[1], CultureInfo.InvariantCulture)); break;
+                case "call": Call(w[1], w.Skip(2).ToArray()); break;
+                case "key": Input.Press(Enum.Parse<KeyCode>(w[1])); Engine.Frame(); break;
+                case "pause": Engine.Broadcast("OnApplicationPause", true); break;
+                case "resume": Engine.Broadcast("OnApplicationPause", false); break;
+                case "screen": foreach (var t in ScreenTexts()) Console.WriteLine(t); break;
+                case "show":
+                    foreach (Transform c in Path(w[1]).transform)
+                        Console.WriteLine(c.GetSiblingIndex() + " " + c.name + (c.gameObject.activeSelf ? " shown" : " hidden"));
+                    break;
+                case "prefs": foreach (var p in PlayerPrefs.All()) Console.WriteLine(p.Key + " = " + p.Value); break;
+                case "scene": Console.WriteLine(SceneManager.GetActiveScene().name); break;
+                case "load": SceneManager.Load(w[1]); break;
+                case "quit": return false;
+                default: Console.WriteLine("commands: frames N | seconds S | call Script.method args… | key Escape | pause | resume | screen | show @Root/0/1 | prefs | scene | load Name | quit"); break;
+            }
+        }
+        catch (Exception ex) { Console.WriteLine("error: " + (ex is TargetInvocationException t ? t.InnerException : ex)); }
+        return true;
+    }
+
+    public static void Main(string[] args)
+    {
+        Start();
+        string line;
+        while ((line = Console.ReadLine()) != null && Run(line)) { }
+        Engine.Broadcast("OnApplicationQuit");
+        PlayerPrefs.Save();
+    }
+}

@@ -1,0 +1,118 @@
+// Stand-in for the Cafe Bazaar SDKs: in-app billing (every purchase answers not paid) and the games sign-in.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace CafeBazaar.Billing
+{
+    public enum ProductType { Consumable, Subs }
+
+    public class PurchaseInfo
+    {
+        public string ProductId;
+        public ProductType ProductType;
+    }
+
+    public class ProductInfo
+    {
+        public string ProductId;
+        public string Description;
+    }
+
+    public class Inventory
+    {
+        public List<PurchaseInfo> Purchases;
+        public List<ProductInfo> Products;
+    }
+
+    public class Response<T>
+    {
+        public bool Successful;
+        public T Body;
+    }
+
+    public static class BazaarBilling
+    {
+        // Test-only: the next Purchase or Subscribe pays (and is consumed by it). Nothing else sets it.
+        public static bool PayNext;
+        static readonly List<PurchaseInfo> owned = new List<PurchaseInfo>();
+
+        public static bool IsInited { get; private set; }
+
+        public static void Init(Action<Response<bool>> callback)
+        {
+            IsInited = true;
+            Console.WriteLine("[billing] bazaar init");
+            callback(new Response<bool> { Successful = true, Body = true });
+        }
+
+        public static void Purchase(string sku, string payload, Action<Response<PurchaseInfo>> callback) => Buy(sku, ProductType.Consumable, callback);
+
+        public static void Subscribe(string sku, string payload, Action<Response<PurchaseInfo>> callback) => Buy(sku, ProductType.Subs, callback);
+
+        static void Buy(string sku, ProductType type, Action<Response<PurchaseInfo>> callback)
+        {
+            bool paid = PayNext;
+            PayNext = false;
+            Console.WriteLine("[billing] bazaar purchase " + sku + ": " + (paid ? "paid" : "not paid"));
+            var purchase = paid ? new PurchaseInfo { ProductId = sku, ProductType = type } : null;
+            if (paid) owned.Add(purchase);
+            callback(new Response<PurchaseInfo> { Successful = paid, Body = purchase });
+        }
+
+        public static void Consume(string sku, Action<Response<PurchaseInfo>> callback)
+        {
+            var purchase = owned.FirstOrDefault(p => p.ProductId == sku);
+            owned.Remove(purchase);
+            Console.WriteLine("[billing] bazaar consume " + sku + ": " + (purchase != null ? "consumed" : "not owned"));
+            callback(new Response<PurchaseInfo> { Successful = purchase != null, Body = purchase });
+        }
+
+        public static void GetInventory(string[] skus, Action<Response<Inventory>> callback)
+        {
+            Console.WriteLine("[billing] bazaar inventory: " + owned.Count + " owned");
+            callback(new Response<Inventory> { Successful = true, Body = new Inventory { Purchases = owned.ToList(), Products = Products(skus) } });
+        }
+
+        public static void GetSkuDetails(string[] skus, Action<Response<List<ProductInfo>>> callback)
+        {
+            Console.WriteLine("[billing] bazaar sku details: " + string.Join(", ", skus));
+            callback(new Response<List<ProductInfo>> { Successful = true, Body = Products(skus) });
+        }
+
+        public static void GetPurchases(Action<Response<List<PurchaseInfo>>> callback)
+        {
+            Console.WriteLine("[billing] bazaar purchases: " + owned.Count + " owned");
+            callback(new Response<List<PurchaseInfo>> { Successful = true, Body = owned.ToList() });
+        }
+
+        // The store holds no texts for the products here.
+        static List<ProductInfo> Products(string[] skus) => skus.Select(s => new ProductInfo { ProductId = s, Description = "" }).ToList();
+    }
+}
+
+namespace CafeBazaar.Games
+{
+    public static class BazaarGamesPlatform
+    {
+        public static void InitializeInstance(BasicApi.BazaarGamesClientConfiguration configuration) =>
+            Console.WriteLine("[signin] bazaar games configured, saved games " + (configuration.savedGames ? "on" : "off"));
+
+        public static void Activate() => Console.WriteLine("[signin] bazaar games activated");
+    }
+}
+
+namespace CafeBazaar.Games.BasicApi
+{
+    public class BazaarGamesClientConfiguration
+    {
+        internal bool savedGames;
+
+        public class Builder
+        {
+            bool savedGames;
+            public Builder EnableSavedGames() { savedGames = true; return this; }
+            public BazaarGamesClientConfiguration Build() => new BazaarGamesClientConfiguration { savedGames = savedGames };
+        }
+    }
+}

@@ -1,0 +1,23 @@
+// Stand-in for Unity's UnityEngine.EventSystems: the event system, pointer events and raycast results.
+namespace UnityEngine.EventSystems
+{
+    public class EventSystem : Behaviour { }
+
+    public class BaseEventData
+    {
+        public BaseEventData(EventSystem eventSystem) { }
+    }
+
+    public class PointerEventData : BaseEventData
+    {
+        /// <summary>Screen position of the pointer, in pixels.</summary>
+        public Vector2 position;
+        public PointerEventData(EventSystem eventSystem) : base(eventSystem) { }
+    }
+
+    public struct RaycastResult
+    {
+        public GameObject gameObject;
+        public int depth;
+    }
+}

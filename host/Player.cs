@@ -28,6 +28,16 @@ public static class Player
         ("Khoone", "Decor/0/0/0/1", 12, false),
     };
 
+    /// <summary>Objects a scene holds hidden until its scripts show them (dialogs), by root name and path.</summary>
+    public static readonly (string scene, string path)[] Hidden =
+    {
+        ("Splash", "ageDilog"),
+        ("Mp", "lebasDlg"), ("Mp", "lebasDlg/0/3/0/0"), ("Mp", "lebasDlg/0/3/0/1"), ("Mp", "street"), ("Mp", "Dialog"),
+        ("Mp", "adDlog"), ("Mp", "SS"), ("Mp", "DlgStrUpdt"), ("Mp", "QuDlg"),
+        ("Scene1", "HlpDlog"), ("Scene1", "Ss"), ("Scene1", "enrgDlg"), ("Scene1", "Dialog"), ("Scene1", "ExitDialog"),
+        ("Scene1", "BoostrDlg"), ("Scene1", "Cvr"), ("Scene1", "KmkOvrDlg"), ("Scene1", "angosht"),
+    };
+
     /// <summary>The challenge prefabs the game scene loads as Challengs/&lt;Name&gt;: an object holding that script.</summary>
     public static readonly string[] Challenges = { "Mozuee", "EmtiazTavali", "EmtiazZaman", "Reqabat1v1", "Badbadak", "GolAfsane", "Reqabat5v5" };
 
@@ -84,6 +94,12 @@ public static class Player
                 var t = TypeNamed(s);
                 if (t != null) Engine.Place(made[i], t);
             }
+        foreach (var (_, path) in Hidden.Where(h => h.scene == scene))
+        {
+            var parts = path.Split('/');
+            var root = Engine.SceneObjects().FirstOrDefault(g => g.name == parts[0] && g.transform.parent == null) ?? new GameObject(parts[0]);
+            Child(root.transform, parts.Skip(1)).gameObject.SetActive(false);
+        }
         foreach (var g in made) g.SetActive(true);
     }
 
@@ -95,7 +111,11 @@ public static class Player
     }
 
     public static void Frames(int n) { for (int i = 0; i < n; i++) Engine.Frame(); }
-    public static void Seconds(float s) => Frames((int)Math.Ceiling(s / Engine.Step));
+    /// <summary>Lets S seconds pass on both clocks: frames, each a step of real time too (for waits on the wall clock).</summary>
+    public static void Seconds(float s)
+    {
+        for (int i = 0; i < (int)Math.Ceiling(s / Engine.Step); i++) { Engine.Frame(); System.Threading.Thread.Sleep((int)(Engine.Step * 1000)); }
+    }
 
     /// <summary>The first script (or component) of that type in the loaded scene.</summary>
     public static T Script<T>() where T : Component => UnityEngine.Object.FindObjectOfType<T>();

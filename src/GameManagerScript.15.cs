@@ -227,6 +227,8 @@ public partial class GameManagerScript : MonoBehaviour
         // Four-choice rows are numbered below 10000, where the café's ordering rows start.
         db.CreatListQu(numQues, NmBaseHrd[0], NmBaseHrd[1], NmBaseHrd[2], mozuat[mozu1 - 65], mozuat[mozu2 - 65], 10000);
 
+        Goal_Managr(true, 0);
+
         // The day's screen, with what the last day's end hid or used.
         BoostrDlg.SetActive(false);
         GoalGrp.gameObject.SetActive(false);
@@ -257,7 +259,6 @@ public partial class GameManagerScript : MonoBehaviour
         for (int i = 0; i < QuesGrp.GetChild(2).GetChild(3).childCount - 2; i++)
             QuesGrp.GetChild(2).GetChild(3).GetChild(i).gameObject.SetActive(false);
 
-        Goal_Managr(true, 0);
         slctQues();
 
         // Steps 3-4, 7-8, 9 and 14-15 explain the day's screen at its start; the first question

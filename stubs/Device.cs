@@ -46,18 +46,21 @@ public class NativeShareScript : MonoBehaviour
 
 namespace UnityEngine
 {
-    /// <summary>The Java bridge exists only on Android: here every use throws.</summary>
+    /// <summary>The Java bridge of a device that has not granted the phone permission: the activity and its services
+    /// answer, getDeviceId throws, Settings.Secure gives the device's ANDROID_ID.</summary>
     public class AndroidJavaObject
     {
         internal AndroidJavaObject() { }
-        public T Call<T>(string method, params object[] args) => throw OffAndroid();
-        public T GetStatic<T>(string field) => throw OffAndroid();
-        public T CallStatic<T>(string method, params object[] args) => throw OffAndroid();
-        internal static Exception OffAndroid() => new UnityException("The Java bridge (AndroidJavaObject) is only available on Android");
+        public T Call<T>(string method, params object[] args) =>
+            method == "getDeviceId" ? throw new UnityException("java.lang.SecurityException: no READ_PHONE_STATE permission") : Answer<T>(method);
+        public T GetStatic<T>(string field) => Answer<T>(field);
+        public T CallStatic<T>(string method, params object[] args) => Answer<T>(method);
+        static T Answer<T>(string name) =>
+            (T)(typeof(T) == typeof(string) ? (name == "getString" ? SystemInfo.deviceUniqueIdentifier : name.ToLowerInvariant()) : (object)new AndroidJavaObject());
     }
 
     public class AndroidJavaClass : AndroidJavaObject
     {
-        public AndroidJavaClass(string className) => throw OffAndroid();
+        public AndroidJavaClass(string className) { }
     }
 }

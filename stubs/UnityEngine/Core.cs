@@ -353,7 +353,7 @@ namespace UnityEngine
         internal static void Later(Action a) => later.Add(a);
         internal static Func<bool> NextFrame() { int f = frame; return () => frame == f; }
 
-        internal static IEnumerable<GameObject> SceneObjects() => roots.ToList().SelectMany(r => r.transform.Walk()).Select(t => t.gameObject).Where(g => !g.destroyed);
+        public static IEnumerable<GameObject> SceneObjects() => roots.ToList().SelectMany(r => r.transform.Walk()).Select(t => t.gameObject).Where(g => !g.destroyed);
         internal static IEnumerable<MonoBehaviour> Scripts() => SceneObjects().SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
 
         internal static bool IsEngineType(Type t) => t.Assembly == typeof(Engine).Assembly && typeof(Component).IsAssignableFrom(t) && !t.IsAbstract;
@@ -515,8 +515,10 @@ namespace UnityEngine
             var names = SceneObjects().Where(g => g.transform.parent == null).ToList();
             foreach (var f in Serialized(o.GetType()))
             {
-                if (f.GetValue(o) is object v && !(v is Object u && !u)) continue;
                 var ft = f.FieldType;
+                // An inspector list replaces the script's empty initializer.
+                bool emptyList = f.GetValue(o) is ICollection col && col.Count == 0 && typeof(Object).IsAssignableFrom(ft.IsArray ? ft.GetElementType() : ft.GenericTypeArguments.FirstOrDefault() ?? typeof(int));
+                if (f.GetValue(o) is object v && !(v is Object u && !u) && !emptyList) continue;
                 object value = null;
                 if (typeof(Object).IsAssignableFrom(ft)) value = Reference(ft, f.Name, names);
                 else if (ft == typeof(string)) value = "";

@@ -63,7 +63,7 @@ namespace UnityEngine
     {
         /// <summary>Setting GAME_DATA: the device's data folder.</summary>
         public static string persistentDataPath =>
-            Environment.GetEnvironmentVariable("GAME_DATA") ?? Path.Combine(Path.GetTempPath(), "quizgame-data");
+            Directory.CreateDirectory(Environment.GetEnvironmentVariable("GAME_DATA") ?? Path.Combine(Path.GetTempPath(), "quizgame-data")).FullName;
         /// <summary>The repository's Assets folder (found upwards from the working folder or the binaries).</summary>
         public static string dataPath => assets ??= FindAssets();
         static string assets;

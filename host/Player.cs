@@ -26,6 +26,7 @@ public static class Player
     public static readonly (string scene, string path, int count, bool shown)[] SceneItems =
     {
         ("Khoone", "Decor/0/0/0/1", 12, false),
+        ("Amngr", "Adlist", 6, false),
     };
 
     /// <summary>Objects a scene holds hidden until its scripts show them (dialogs), by root name and path.</summary>
@@ -35,6 +36,7 @@ public static class Player
         ("Mp", "lebasDlg"), ("Mp", "lebasDlg/0/3/0/0"), ("Mp", "lebasDlg/0/3/0/1"), ("Mp", "street"), ("Mp", "Dialog"),
         ("Mp", "adDlog"), ("Mp", "SS"), ("Mp", "DlgStrUpdt"), ("Mp", "QuDlg"),
         ("Scene1", "HlpDlog"), ("Scene1", "Ss"), ("Scene1", "enrgDlg"), ("Scene1", "Dialog"), ("Scene1", "ExitDialog"),
+        ("Amngr", "uiBt/2"), ("Amngr", "uiBt/3"),
         ("Scene1", "BoostrDlg"), ("Scene1", "Cvr"), ("Scene1", "KmkOvrDlg"), ("Scene1", "angosht"),
     };
 
@@ -87,7 +89,7 @@ public static class Player
         var made = roots.Select(r => { var g = new GameObject(r.obj); g.SetActive(false); return g; }).ToList();
         foreach (var (_, path, count, shown) in SceneItems.Where(h => h.scene == scene))
             for (int i = 0; i < count; i++)
-                Child(made.First(g => g.name == path.Split('/')[0]).transform, path.Split('/').Skip(1).Append("" + i)).gameObject.SetActive(shown);
+                Path(path + "/" + i).SetActive(shown);
         for (int i = 0; i < roots.Length; i++)
             foreach (var s in roots[i].scripts)
             {
@@ -95,11 +97,7 @@ public static class Player
                 if (t != null) Engine.Place(made[i], t);
             }
         foreach (var (_, path) in Hidden.Where(h => h.scene == scene))
-        {
-            var parts = path.Split('/');
-            var root = Engine.SceneObjects().FirstOrDefault(g => g.name == parts[0] && g.transform.parent == null) ?? new GameObject(parts[0]);
-            Child(root.transform, parts.Skip(1)).gameObject.SetActive(false);
-        }
+            Path(path).SetActive(false);
         foreach (var g in made) g.SetActive(true);
     }
 
@@ -120,17 +118,13 @@ public static class Player
     /// <summary>The first script (or component) of that type in the loaded scene.</summary>
     public static T Script<T>() where T : Component => UnityEngine.Object.FindObjectOfType<T>();
 
-    /// <summary>Resolves "@Root/child/…" (a child by index or by name) to a GameObject.</summary>
+    /// <summary>Resolves "@Root/child/…" (a root, shown or hidden, then a child by index or by name) to a GameObject.</summary>
     public static GameObject Path(string path)
     {
         var parts = path.TrimStart('@').Split('/');
-        return Child(GameObject.Find(parts[0]).transform, parts.Skip(1)).gameObject;
-    }
-
-    static Transform Child(Transform t, IEnumerable<string> parts)
-    {
-        foreach (var p in parts) t = int.TryParse(p, out var i) ? t.GetChild(i) : t.Find(p);
-        return t;
+        var t = (Engine.SceneObjects().FirstOrDefault(g => g.name == parts[0] && g.transform.parent == null) ?? GameObject.Find(parts[0])).transform;
+        foreach (var p in parts.Skip(1)) t = int.TryParse(p, out var i) ? t.GetChild(i) : t.Find(p);
+        return t.gameObject;
     }
 
     /// <summary>Calls a public method of a script in the loaded scene, as a wired button does.</summary>

@@ -158,6 +158,53 @@ public partial class GameManagerScript : MonoBehaviour
     }
 
     /// <summary>
+    /// A booster's button in the booster dialog: id 0 the spare chance (hvIt1, itKm1), 1 the
+    /// streak shield (hvIt2, itKm2). A tap chooses it or drops it; inBrd pays for a chosen one.
+    /// With none left and no timed gift running, the shop opens instead. Steps 24 and 27 of the
+    /// tutorial wait for these buttons.
+    /// </summary>
+    public void SlctBoostr(int id)
+    {
+        int hvIt = id == 0 ? hvIt1 : hvIt2;
+        if (hvIt == 0 && (id == 0 ? itKm1 : itKm2) <= 0 && !limitOn(id == 0 ? "SstimttShns" : "SstimttSppr"))
+        {
+            enterShop(105);
+            return;
+        }
+        hvIt = 1 - hvIt;
+        if (id == 0)
+            hvIt1 = hvIt;
+        else
+            hvIt2 = hvIt;
+        PlaySound(allaudio[3]);
+        BoostrDlg.transform.GetChild(0).GetChild(2).GetChild(id).GetChild(1).gameObject.SetActive(hvIt > 0);
+        if (hlpNm == 24 && id == 0 || hlpNm == 27 && id == 1)
+        {
+            HlpDlog.SetActive(false);
+            HlpOvred = false;
+            hlpNm++;
+            PlayerPrefs.SetInt("GYOhpNm", hlpNm);
+            BoostrDlg.transform.GetChild(0).GetChild(2).GetChild(0).GetComponent<Button>().interactable = true;
+            BoostrDlg.transform.GetChild(0).GetChild(2).GetChild(1).GetComponent<Button>().interactable = true;
+        }
+    }
+
+    /// <summary>
+    /// The booster dialog's play button: the topic picker opens and a flower is spent (ShwMozu).
+    /// An angry family (dama 3 or more) is calmed first (opnJoosh), and with no flower left and
+    /// none free the flowers' dialog opens (opnEnergy); both return to this dialog.
+    /// </summary>
+    public void PlyKmk()
+    {
+        if (dama >= 3)
+            opnJoosh(105);
+        else if (enrg <= 0 && PlayerPrefs.GetInt("CheeEnGlFre") != 1 && !limitOn("SstimttGll"))
+            opnEnergy(105);
+        else
+            ShwMozu(1, "");
+    }
+
+    /// <summary>
     /// Starts a day once its topics mozu1 and mozu2 are chosen (stopAnimAndEntr). The only caller
     /// passes 0 and nothing gives kind another value, so the day's rules come from fsl and lvl
     /// alone (lvlRules). The round's counters start again. The streaks and the family's mood count

@@ -64,12 +64,14 @@ namespace UnityEngine
         /// <summary>Setting GAME_DATA: the device's data folder.</summary>
         public static string persistentDataPath =>
             Directory.CreateDirectory(Environment.GetEnvironmentVariable("GAME_DATA") ?? Path.Combine(Path.GetTempPath(), "quizgame-data")).FullName;
-        /// <summary>The repository's Assets folder (found upwards from the working folder or the binaries).</summary>
+        /// <summary>The repository's Assets folder (found upwards from the working folder, the binaries or the sources built).</summary>
         public static string dataPath => assets ??= FindAssets();
         static string assets;
         static string FindAssets()
         {
-            foreach (var start in new[] { Directory.GetCurrentDirectory(), AppContext.BaseDirectory })
+            var built = typeof(Application).Assembly.GetCustomAttributes(typeof(System.Reflection.AssemblyMetadataAttribute), false)
+                .Cast<System.Reflection.AssemblyMetadataAttribute>().FirstOrDefault(a => a.Key == "RepositoryRoot")?.Value;
+            foreach (var start in new[] { Directory.GetCurrentDirectory(), AppContext.BaseDirectory, built ?? "/" })
                 for (var d = new DirectoryInfo(start); d != null; d = d.Parent)
                     if (Directory.Exists(Path.Combine(d.FullName, "Assets", "StreamingAssets"))) return Path.Combine(d.FullName, "Assets");
             return Path.Combine(Directory.GetCurrentDirectory(), "Assets");

@@ -27,6 +27,7 @@ public static class Player
     {
         ("Khoone", "Decor/0/0/0/1", 12, false),
         ("Amngr", "Adlist", 6, false),
+        ("Scene1", "QuesGrp/2/1", 25, true),
     };
 
     /// <summary>Objects a scene holds hidden until its scripts show them (dialogs), by root name and path.</summary>
@@ -40,8 +41,13 @@ public static class Player
         ("Scene1", "BoostrDlg"), ("Scene1", "Cvr"), ("Scene1", "KmkOvrDlg"), ("Scene1", "angosht"),
     };
 
-    /// <summary>The challenge prefabs the game scene loads as Challengs/&lt;Name&gt;: an object holding that script.</summary>
-    public static readonly string[] Challenges = { "Mozuee", "EmtiazTavali", "EmtiazZaman", "Reqabat1v1", "Badbadak", "GolAfsane", "Reqabat5v5" };
+    /// <summary>The challenge prefabs the game scene loads as Challengs/&lt;Name&gt;: an object holding that script, with
+    /// the inspector's values: as many step icons as the challenge has steps, its own key base, and whether it recurs.</summary>
+    public static readonly (string name, int steps, bool routine)[] Challenges =
+    {
+        ("Mozuee", 5, false), ("EmtiazTavali", 3, true), ("EmtiazZaman", 4, true), ("Reqabat1v1", 1, true),
+        ("Badbadak", 4, true), ("GolAfsane", 4, true), ("Reqabat5v5", 3, true),
+    };
 
     static readonly Assembly[] assemblies = { typeof(Engine).Assembly, Assembly.Load("Game") };
 
@@ -55,32 +61,35 @@ public static class Player
         Engine.Reset();
         PlayerPrefs.Reload();
         Engine.Scenes.Clear();
-        Engine.SceneOrder.Clear();
         foreach (var (scene, roots) in SceneTable)
         {
-            Engine.SceneOrder.Add(scene);
             Engine.Scenes[scene] = () => Build(scene, roots);
         }
         Engine.Assets.Clear();
-        var holder = TypeNamed("ItemObjectHoldr") ?? Type.GetType("ItemObjectHoldr, Game");
-        foreach (var name in Challenges)
-        {
-            var type = TypeNamed(name);
-            if (type == null || holder == null) continue;
-            Engine.Assets["Challengs/" + name] = () => Prefab(holder, name, type);
-        }
+        var holder = assemblies[1].GetType("ItemObjectHoldr");
+        foreach (var (name, steps, routine) in Challenges)
+            Engine.Assets["Challengs/" + name] = () => Prefab(holder, name, TypeNamed(name), steps, routine);
         GameServer.Start();
     }
 
-    static UnityEngine.Object Prefab(Type holderType, string name, Type script)
+    static UnityEngine.Object Prefab(Type holderType, string name, Type script, int steps, bool routine)
     {
         var holder = (ScriptableObject)Activator.CreateInstance(holderType);
         holder.name = name;
         var prefab = (GameObject)Resources.Load("Prefabs/" + name, typeof(GameObject));
         prefab.name = name;
-        Engine.Place(prefab, script);
+        var challenge = Engine.Place(prefab, script);
+        Set(challenge, "stepsIcon", Enumerable.Range(0, steps).Select(i => new Sprite()).ToArray());
+        Set(challenge, "keyBase", name);
+        Set(challenge, "isRoutine", routine);
         holderType.GetField("prefab").SetValue(holder, prefab);
         return holder;
+    }
+
+    static void Set(object o, string field, object value)
+    {
+        for (var t = o.GetType(); t != null; t = t.BaseType)
+            t.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)?.SetValue(o, value);
     }
 
     // A scene as Unity loads it: every root object first, then the scripts placed and wired, then all awake.

@@ -27,23 +27,9 @@ namespace UnityEngine
 
         public static void Destroy(Object o) { if (!Dead(o)) Engine.Later(() => Engine.DestroyNow(o)); }
         public static void Destroy(Object o, float t) { if (!Dead(o)) Engine.At(Time.time + t, () => Engine.DestroyNow(o)); }
-        public static void DestroyImmediate(Object o) { if (!Dead(o)) Engine.DestroyNow(o); }
-        public static void DontDestroyOnLoad(Object o) { Engine.GameObjectOf(o).transform.root.gameObject.kept = true; }
 
         public static T Instantiate<T>(T original) where T : Object => (T)Engine.Clone(original, null);
         public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Engine.Clone(original, parent);
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
-        {
-            var c = (T)Engine.Clone(original, null);
-            Engine.GameObjectOf(c).transform.position = position;
-            return c;
-        }
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
-        {
-            var c = (T)Engine.Clone(original, parent);
-            Engine.GameObjectOf(c).transform.position = position;
-            return c;
-        }
         public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
         public static T[] FindObjectsOfType<T>() where T : Object =>
             Engine.SceneObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<T>().ToArray();
@@ -59,7 +45,7 @@ namespace UnityEngine
     public partial class GameObject : Object
     {
         internal readonly List<Component> components = new List<Component>();
-        internal bool active = true, kept, isAsset;
+        internal bool active = true, isAsset;
         public string tag = "Untagged";
         public int layer;
 
@@ -80,7 +66,6 @@ namespace UnityEngine
         public GameObject gameObject => this;
         public bool activeSelf => active;
         public bool activeInHierarchy => active && !destroyed && !isAsset && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
-        public bool CompareTag(string t) => tag == t;
 
         public void SetActive(bool value)
         {
@@ -108,7 +93,6 @@ namespace UnityEngine
             if (c == null && Engine.IsEngineType(t)) c = AddComponent(t);
             return c;
         }
-        public T[] GetComponents<T>() => components.OfType<T>().ToArray();
         public T GetComponentInChildren<T>() => transform.GetComponentInChildren<T>();
 
         public static GameObject Find(string name)
@@ -119,9 +103,6 @@ namespace UnityEngine
                 ?? new GameObject(parts[0]);
             return parts.Length == 1 ? root : root.transform.Find(string.Join("/", parts.Skip(1))).gameObject;
         }
-        public static GameObject FindWithTag(string tag) => Engine.SceneObjects().FirstOrDefault(g => g.tag == tag && g.activeInHierarchy);
-        public static GameObject FindGameObjectWithTag(string tag) => FindWithTag(tag);
-        public static GameObject[] FindGameObjectsWithTag(string tag) => Engine.SceneObjects().Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
     }
 
     public partial class Component : Object
@@ -133,17 +114,7 @@ namespace UnityEngine
         public string tag { get => go.tag; set => go.tag = value; }
         public T GetComponent<T>() => go.GetComponent<T>();
         public Component GetComponent(Type t) => go.GetComponent(t);
-        public T[] GetComponents<T>() => go.GetComponents<T>();
-        public T GetComponentInChildren<T>() => transform.FindInChildren<T>(false);
-        public T GetComponentInChildren<T>(bool includeInactive) => transform.FindInChildren<T>(includeInactive);
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false) =>
-            transform.Walk().Where(t => includeInactive || t.gameObject.activeInHierarchy).SelectMany(t => t.gameObject.components.OfType<T>()).ToArray();
-        public T GetComponentInParent<T>()
-        {
-            for (var t = transform; t != null; t = t.parent) { var c = t.gameObject.components.OfType<T>().FirstOrDefault(); if (c != null) return c; }
-            return default;
-        }
-        public bool CompareTag(string t) => go.tag == t;
+        public T GetComponentInChildren<T>() => transform.FindInChildren<T>();
     }
 
     public class Behaviour : Component
@@ -168,7 +139,6 @@ namespace UnityEngine
         Transform parentT;
 
         public Transform parent { get => parentT; set => SetParent(value); }
-        public Transform root { get { var t = this; while (t.parentT != null) t = t.parentT; return t; } }
         public int childCount => children.Count;
 
         public Transform GetChild(int index)
@@ -210,16 +180,14 @@ namespace UnityEngine
             list.Insert(Math.Max(0, Math.Min(i, list.Count)), this);
         }
         public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
-        public void SetAsFirstSibling() => SetSiblingIndex(0);
-        public bool IsChildOf(Transform p) { for (var t = this; t != null; t = t.parentT) if (t == p) return true; return false; }
         public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
 
         internal IEnumerable<Transform> Walk() => new[] { this }.Concat(children.ToList().SelectMany(c => c.Walk()));
-        internal T FindInChildren<T>(bool includeInactive)
+        internal T FindInChildren<T>()
         {
             foreach (var t in Walk())
             {
-                if (!includeInactive && t != this && !t.go.activeInHierarchy) continue;
+                if (t != this && !t.go.activeInHierarchy) continue;
                 var c = t.go.components.OfType<T>().FirstOrDefault();
                 if (c != null) return c;
             }
@@ -234,7 +202,6 @@ namespace UnityEngine
         internal readonly List<Coroutine> routines = new List<Coroutine>();
         internal readonly List<Engine.Timer> invokes = new List<Engine.Timer>();
 
-        public bool useGUILayout;
         public static void print(object message) => Debug.Log(message);
 
         public Coroutine StartCoroutine(IEnumerator routine)
@@ -244,25 +211,10 @@ namespace UnityEngine
             c.Step();
             return c;
         }
-        public Coroutine StartCoroutine(string method) => StartCoroutine((IEnumerator)Engine.Method(GetType(), method).Invoke(this, null));
-        public void StopCoroutine(Coroutine c) { if (c != null) c.Stop(); }
-        public void StopCoroutine(IEnumerator e) { foreach (var c in routines.Where(r => r.Runs(e)).ToList()) c.Stop(); }
-        public void StopCoroutine(string method) { foreach (var c in routines.Where(r => r.method == method).ToList()) c.Stop(); }
         public void StopAllCoroutines() { foreach (var c in routines.ToList()) c.Stop(); }
 
         public void Invoke(string method, float time) => invokes.Add(Engine.At(Time.time + time, () => Engine.Send(this, method), this, method));
-        public void InvokeRepeating(string method, float time, float repeatRate)
-        {
-            Engine.Timer t = null;
-            Action run = null;
-            run = () => { Engine.Send(this, method); t.due += Math.Max(repeatRate, 0.0001f); Engine.timers.Add(t); };
-            t = Engine.At(Time.time + time, run, this, method);
-            invokes.Add(t);
-        }
         public void CancelInvoke() { foreach (var t in invokes) t.cancelled = true; invokes.Clear(); }
-        public void CancelInvoke(string method) { foreach (var t in invokes.Where(i => i.method == method)) t.cancelled = true; invokes.RemoveAll(i => i.method == method); }
-        public bool IsInvoking(string method) => invokes.Any(i => i.method == method && !i.cancelled && Engine.timers.Contains(i));
-        public bool IsInvoking() => invokes.Any(i => !i.cancelled && Engine.timers.Contains(i));
     }
 
     public class YieldInstruction { }
@@ -274,11 +226,6 @@ namespace UnityEngine
         public void Reset() { }
     }
     public sealed class WaitForSeconds : YieldInstruction { internal float seconds; public WaitForSeconds(float seconds) { this.seconds = seconds; } }
-    public sealed class WaitForSecondsRealtime : YieldInstruction { internal float seconds; public WaitForSecondsRealtime(float seconds) { this.seconds = seconds; } }
-    public sealed class WaitForEndOfFrame : YieldInstruction { }
-    public sealed class WaitForFixedUpdate : YieldInstruction { }
-    public sealed class WaitUntil : CustomYieldInstruction { readonly Func<bool> p; public WaitUntil(Func<bool> p) { this.p = p; } public override bool keepWaiting => !p(); }
-    public sealed class WaitWhile : CustomYieldInstruction { readonly Func<bool> p; public WaitWhile(Func<bool> p) { this.p = p; } public override bool keepWaiting => p(); }
 
     public sealed class Coroutine : YieldInstruction
     {
@@ -313,7 +260,6 @@ namespace UnityEngine
                 {
                     case null: waiting = Engine.NextFrame(); return;
                     case WaitForSeconds w: { var due = Time.time + w.seconds; waiting = () => Time.time < due - 1e-5f; return; }
-                    case WaitForSecondsRealtime w: { var due = Time.time + w.seconds; waiting = () => Time.time < due - 1e-5f; return; }
                     case Coroutine c: waiting = () => !c.done; break;
                     case AsyncOperation a: waiting = () => !a.isDone; break;
                     case IEnumerator e: stack.Push(e); break;
@@ -336,7 +282,6 @@ namespace UnityEngine
 
         /// <summary>Scene table: builds the root objects of each scene by name (the player fills it).</summary>
         public static readonly Dictionary<string, Action> Scenes = new Dictionary<string, Action>();
-        public static readonly List<string> SceneOrder = new List<string>();
         /// <summary>Assets the scripts load with Resources.Load, by path (the player fills it).</summary>
         public static readonly Dictionary<string, Func<Object>> Assets = new Dictionary<string, Func<Object>>();
         /// <summary>How many blank placeholders a serialized list or array gets.</summary>
@@ -470,7 +415,7 @@ namespace UnityEngine
 
         internal static void Unload()
         {
-            foreach (var r in roots.ToList()) if (!r.kept) DestroyNow(r);
+            foreach (var r in roots.ToList()) DestroyNow(r);
             toStart.RemoveWhere(m => m.destroyed);
         }
 
@@ -513,6 +458,8 @@ namespace UnityEngine
         internal static void Wire(Object o)
         {
             var names = SceneObjects().Where(g => g.transform.parent == null).ToList();
+            // A prefab's blanks carry its name, so two prefabs' blanks are told apart.
+            var prefix = o is Component k && k.gameObject.isAsset ? k.name + "." : "";
             foreach (var f in Serialized(o.GetType()))
             {
                 var ft = f.FieldType;
@@ -520,7 +467,7 @@ namespace UnityEngine
                 bool emptyList = f.GetValue(o) is ICollection col && col.Count == 0 && typeof(Object).IsAssignableFrom(ft.IsArray ? ft.GetElementType() : ft.GenericTypeArguments.FirstOrDefault() ?? typeof(int));
                 if (f.GetValue(o) is object v && !(v is Object u && !u) && !emptyList) continue;
                 object value = null;
-                if (typeof(Object).IsAssignableFrom(ft)) value = Reference(ft, f.Name, names);
+                if (typeof(Object).IsAssignableFrom(ft)) value = Reference(ft, f.Name, names, prefix);
                 else if (ft == typeof(string)) value = "";
                 else if (ft.IsArray)
                 {
@@ -540,11 +487,12 @@ namespace UnityEngine
             }
         }
 
-        static Object Reference(Type ft, string name, List<GameObject> roots)
+        static Object Reference(Type ft, string field, List<GameObject> roots, string prefix)
         {
+            string name = prefix + field;
             if (typeof(MonoBehaviour).IsAssignableFrom(ft) && !IsEngineType(ft))
                 return SceneObjects().SelectMany(g => g.components).FirstOrDefault(c => ft.IsInstanceOfType(c));
-            var named = roots.FirstOrDefault(g => g.name == name);
+            var named = roots.FirstOrDefault(g => g.name == field);
             if (named != null)
             {
                 if (ft == typeof(GameObject)) return named;
@@ -625,9 +573,6 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
     [AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }
     [AttributeUsage(AttributeTargets.Field)] public sealed class HeaderAttribute : Attribute { public HeaderAttribute(string h) { } }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class TooltipAttribute : Attribute { public TooltipAttribute(string h) { } }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class RangeAttribute : Attribute { public RangeAttribute(float a, float b) { } }
     [AttributeUsage(AttributeTargets.Class)] public sealed class ExecuteInEditMode : Attribute { }
     [AttributeUsage(AttributeTargets.Class)] public sealed class CreateAssetMenuAttribute : Attribute { public string fileName, menuName; public int order; }
-    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)] public sealed class RequireComponent : Attribute { public RequireComponent(Type t) { } }
 }

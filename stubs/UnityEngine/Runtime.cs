@@ -12,14 +12,11 @@ namespace UnityEngine
         public static float time { get; internal set; }
         public static int frameCount { get; internal set; }
         public static float deltaTime => Engine.Step;
-        public static float unscaledDeltaTime => Engine.Step;
-        public static float timeScale = 1;
     }
 
     public static class Debug
     {
         public static void Log(object message) => Console.WriteLine(message);
-        public static void LogWarning(object message) => Console.WriteLine("Warning: " + message);
         public static void LogError(object message) => Console.WriteLine("Error: " + message);
         public static void LogException(Exception e) => Console.WriteLine("Exception: " + e);
     }
@@ -43,7 +40,6 @@ namespace UnityEngine
         public static string GetString(string key, string defaultValue = "") =>
             Values.TryGetValue(key, out var v) && v.ValueKind == JsonValueKind.String ? v.GetString() : defaultValue;
         public static bool HasKey(string key) => Values.ContainsKey(key);
-        public static void DeleteKey(string key) => Values.Remove(key);
         public static void DeleteAll() => Values.Clear();
         public static void Save()
         {
@@ -57,7 +53,6 @@ namespace UnityEngine
     }
 
     public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
-    public enum RuntimePlatform { Android = 11 }
 
     public static class Application
     {
@@ -78,15 +73,12 @@ namespace UnityEngine
         }
         public static string streamingAssetsPath => Path.Combine(dataPath, "StreamingAssets");
         public static bool isEditor => false;
-        public static RuntimePlatform platform => RuntimePlatform.Android;
-        public static string version => "1.0";
         public static NetworkReachability internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
         public static readonly List<string> OpenedUrls = new List<string>();
         public static void OpenURL(string url) { OpenedUrls.Add(url); Console.WriteLine("[browser] open " + url); }
-        public static void Quit() { Console.WriteLine("[app] quit"); Engine.Broadcast("OnApplicationQuit"); PlayerPrefs.Save(); }
     }
 
-    public enum KeyCode { None = 0, Escape = 27, Space = 32, Mouse0 = 323, Mouse1 = 324 }
+    public enum KeyCode { None = 0, Escape = 27, Mouse0 = 323 }
 
     /// <summary>Keys and mouse are set by the player's commands; a key pressed is down for one frame.</summary>
     public static class Input
@@ -98,9 +90,6 @@ namespace UnityEngine
         public static void Release(KeyCode k) => held.Remove(k);
         public static bool GetKeyDown(KeyCode k) => downAt.TryGetValue(k, out var f) && f == Time.frameCount;
         public static bool GetKey(KeyCode k) => held.Contains(k);
-        public static bool GetMouseButton(int b) => held.Contains(KeyCode.Mouse0 + b);
-        public static bool GetMouseButtonDown(int b) => GetKeyDown(KeyCode.Mouse0 + b);
-        public static bool GetMouseButtonUp(int b) => false;
     }
 
     public static class Resources
@@ -134,7 +123,6 @@ namespace UnityEngine.SceneManagement
     public struct Scene
     {
         public string name { get; internal set; }
-        public int buildIndex => Engine.SceneOrder.IndexOf(name);
     }
 
     public enum LoadSceneMode { Single, Additive }
@@ -145,8 +133,6 @@ namespace UnityEngine.SceneManagement
         static readonly List<(string name, AsyncOperation op)> pending = new List<(string, AsyncOperation)>();
 
         public static Scene GetActiveScene() => active;
-        public static void LoadScene(string name) => pending.Add((name, new AsyncOperation()));
-        public static void LoadScene(int index) => LoadScene(Engine.SceneOrder[index]);
         public static AsyncOperation LoadSceneAsync(string name)
         {
             if (!Engine.Scenes.ContainsKey(name)) { Debug.LogError("Scene '" + name + "' couldn't be loaded because it has not been added to the build settings"); return null; }
@@ -154,7 +140,6 @@ namespace UnityEngine.SceneManagement
             pending.Add((name, op));
             return op;
         }
-        public static AsyncOperation LoadSceneAsync(int index) => LoadSceneAsync(Engine.SceneOrder[index]);
 
         // At the end of a frame: the first load allowed to activate replaces the scene.
         internal static void Switch()

@@ -6,7 +6,6 @@ namespace UnityEngine
         Vector3 localPos, scale = Vector3.one, euler;
         public Vector3 localPosition { get => localPos; set => localPos = value; }
         public Vector3 localScale { get => scale; set => scale = value; }
-        public Vector3 localEulerAngles { get => euler; set => euler = value; }
         public Quaternion localRotation { get => Quaternion.Euler(euler); set => euler = value.eulerAngles; }
         public Vector3 position
         {
@@ -19,9 +18,6 @@ namespace UnityEngine
             set => euler = parent == null ? value : value - parent.eulerAngles;
         }
         public Quaternion rotation { get => Quaternion.Euler(eulerAngles); set => eulerAngles = value.eulerAngles; }
-        public void Rotate(Vector3 e) => euler += e;
-        public void Rotate(float x, float y, float z) => euler += new Vector3(x, y, z);
-        public void Translate(Vector3 d) => localPos += d;
         internal void CopyFrom(Transform t) { localPos = t.localPos; scale = t.scale; euler = t.euler; }
     }
 

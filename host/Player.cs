@@ -16,8 +16,8 @@ public static class Player
         ("Splash", new[] { ("Splash", new[] { "Splashplay" }) }),
         ("Mp", new[] { ("GameManager", new[] { "MenuButtonScript", "BazaarInAppScript", "NativeShareScript", "AudioSource" }) }),
         ("Scene1", new[] {
-            ("cnvs", new[] { "GraphicRaycasterScript" }),
-            ("GameManager", new[] { "GameManagerScript", "BazaarInAppScript", "NativeShareScript", "AudioSource" }) }),
+            ("GameManager", new[] { "GameManagerScript", "BazaarInAppScript", "NativeShareScript", "AudioSource" }),
+            ("cnvs", new[] { "GraphicRaycasterScript" }) }),
         ("Khoone", new[] { ("Decor", new[] { "DecorScript" }) }),
         ("Amngr", new[] { ("Manager", new[] { "mngA", "NativeShareScript", "AudioSource" }) }),
     };
@@ -28,6 +28,7 @@ public static class Player
         ("Khoone", "Decor/0/0/0/1", 12, false),
         ("Amngr", "Adlist", 6, false),
         ("Scene1", "QuesGrp/2/1", 25, true),
+        ("Scene1", "ItmGrp/2/0/1", 8, true), ("Scene1", "ItmGrp/2/1/1", 24, true), ("Scene1", "ItmGrp/1/4", 12, false),
     };
 
     /// <summary>Objects a scene holds hidden until its scripts show them (dialogs), by root name and path.</summary>
@@ -39,6 +40,16 @@ public static class Player
         ("Scene1", "HlpDlog"), ("Scene1", "Ss"), ("Scene1", "enrgDlg"), ("Scene1", "Dialog"), ("Scene1", "ExitDialog"),
         ("Amngr", "uiBt/2"), ("Amngr", "uiBt/3"),
         ("Scene1", "BoostrDlg"), ("Scene1", "Cvr"), ("Scene1", "KmkOvrDlg"), ("Scene1", "angosht"),
+        ("Scene1", "offerDlg"), ("Scene1", "jooshDlg"), ("Scene1", "ItmGrp"), ("Scene1", "WnItDlog"), ("Scene1", "EventDlg"), ("Scene1", "GiftEvnt"), ("Scene1", "cnvs/QuesGrpTrtb"), ("Scene1", "GoalGrp/8"),
+    };
+
+    /// <summary>What a scene's inspector set beyond blanks: the object at a path ("*" for items 0 to count-1) gets a tag and
+    /// components ("1/Text" on its child 1, a label that takes no touches) and is what a script's field ("Script.field") refers to.</summary>
+    public static readonly (string scene, string path, int count, string tag, string[] parts, string field)[] Inspector =
+    {
+        ("Scene1", "cnvs/QuesGrpTrtb", 1, null, new string[0], "GameManagerScript.QuesGrpTrtb"),
+        ("Scene1", "cnvs/QuesGrpTrtb/2", 1, null, new string[0], "GraphicRaycasterScript.AnsParnt"),
+        ("Scene1", "cnvs/QuesGrpTrtb/2/*", 6, "AnsBtn", new[] { "Image", "AnsVijegi", "1/Text" }, null),
     };
 
     /// <summary>The challenge prefabs the game scene loads as Challengs/&lt;Name&gt;: an object holding that script, with
@@ -104,6 +115,18 @@ public static class Player
             {
                 var t = TypeNamed(s);
                 if (t != null) Engine.Place(made[i], t);
+            }
+        foreach (var (_, path, count, tag, parts, field) in Inspector.Where(p => p.scene == scene))
+            for (int i = 0; i < count; i++)
+            {
+                var g = Path(path.Replace("*", "" + i));
+                if (tag != null) g.tag = tag;
+                foreach (var p in parts.Select(p => p.Split('/')))
+                {
+                    var c = Engine.Place(p.Length > 1 ? g.transform.GetChild(int.Parse(p[0])).gameObject : g, TypeNamed(p[^1]));
+                    if (p.Length > 1) ((UnityEngine.UI.Graphic)c).raycastTarget = false;
+                }
+                if (field != null) Set(made.Select(m => m.GetComponent(TypeNamed(field.Split('.')[0]))).First(c => c), field.Split('.')[1], g.transform);
             }
         foreach (var (_, path) in Hidden.Where(h => h.scene == scene))
             Path(path).SetActive(false);
@@ -178,6 +201,7 @@ public static class Player
                 case "seconds": Seconds(float.Parse(w[1], CultureInfo.InvariantCulture)); break;
                 case "call": Call(w[1], w.Skip(2).ToArray()); break;
                 case "key": Input.Press(Enum.Parse<KeyCode>(w[1])); Engine.Frame(); break;
+                case "click": Path(w[1]).GetComponent<UnityEngine.UI.Button>().onClick.Invoke(); break;
                 case "pause": Engine.Broadcast("OnApplicationPause", true); break;
                 case "resume": Engine.Broadcast("OnApplicationPause", false); break;
                 case "screen": foreach (var t in ScreenTexts()) Console.WriteLine(t); break;
@@ -189,7 +213,7 @@ public static class Player
                 case "scene": Console.WriteLine(SceneManager.GetActiveScene().name); break;
                 case "load": SceneManager.Load(w[1]); break;
                 case "quit": return false;
-                default: Console.WriteLine("commands: frames N | seconds S | call Script.method args… | key Escape | pause | resume | screen | show @Root/0/1 | prefs | scene | load Name | quit"); break;
+                default: Console.WriteLine("commands: frames N | seconds S | call Script.method args… | key Escape | click @Root/0 | pause | resume | screen | show @Root/0/1 | prefs | scene | load Name | quit"); break;
             }
         }
         catch (Exception ex) { Console.WriteLine("error: " + (ex is TargetInvocationException t ? t.InnerException : ex)); }

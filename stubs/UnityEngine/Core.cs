@@ -278,7 +278,7 @@ namespace UnityEngine
         static readonly List<Action> later = new List<Action>();
         static readonly HashSet<MonoBehaviour> toStart = new HashSet<MonoBehaviour>();
         internal static int frame;
-        static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
+        static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
 
         /// <summary>Scene table: builds the root objects of each scene by name (the player fills it).</summary>
         public static readonly Dictionary<string, Action> Scenes = new Dictionary<string, Action>();
@@ -305,18 +305,21 @@ namespace UnityEngine
 
         internal static GameObject GameObjectOf(Object o) => o is GameObject g ? g : ((Component)o).gameObject;
 
-        internal static MethodInfo Method(Type t, string name)
+        // The method a message reaches: the overload taking the message's arguments, or none.
+        static MethodInfo Method(Type t, string name, int argc)
         {
-            if (methods.TryGetValue((t, name), out var m)) return m;
+            if (methods.TryGetValue((t, name, argc), out var m)) return m;
             for (var k = t; k != null && m == null; k = k.BaseType)
-                m = k.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly).FirstOrDefault(x => x.Name == name);
-            return methods[(t, name)] = m;
+                m = k.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+                    .Where(x => x.Name == name && (x.GetParameters().Length == argc || x.GetParameters().Length == 0))
+                    .OrderBy(x => x.GetParameters().Length == argc ? 0 : 1).FirstOrDefault();
+            return methods[(t, name, argc)] = m;
         }
 
         /// <summary>Sends a Unity message to a script; a coroutine-returning message is started.</summary>
         public static void Send(MonoBehaviour m, string name, params object[] args)
         {
-            var mi = Method(m.GetType(), name);
+            var mi = Method(m.GetType(), name, args.Length);
             if (mi == null) return;
             try
             {

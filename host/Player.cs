@@ -41,6 +41,7 @@ public static class Player
         ("Amngr", "uiBt/2"), ("Amngr", "uiBt/3"),
         ("Scene1", "BoostrDlg"), ("Scene1", "Cvr"), ("Scene1", "KmkOvrDlg"), ("Scene1", "angosht"),
         ("Scene1", "offerDlg"), ("Scene1", "jooshDlg"), ("Scene1", "ItmGrp"), ("Scene1", "WnItDlog"), ("Scene1", "EventDlg"), ("Scene1", "GiftEvnt"), ("Scene1", "cnvs/QuesGrpTrtb"), ("Scene1", "GoalGrp/8"),
+        ("Scene1", "GoalGrp/11/0"), ("Scene1", "cnvs/1/9"),
     };
 
     /// <summary>What a scene's inspector set beyond blanks: the object at a path ("*" for items 0 to count-1) gets a tag and
@@ -58,6 +59,12 @@ public static class Player
     {
         ("Mozuee", 5, false), ("EmtiazTavali", 3, true), ("EmtiazZaman", 4, true), ("Reqabat1v1", 1, true),
         ("Badbadak", 4, true), ("GolAfsane", 4, true), ("Reqabat5v5", 3, true),
+    };
+
+    /// <summary>The outfits' banners (LebasHa/&lt;id&gt;_icon), each named by the topic its power works on (Familly.getSkinsExplain).</summary>
+    public static readonly (int outfit, string topic)[] Outfits =
+    {
+        (201, "ادبیات"), (202, "علم و تکنولوژی"), (203, "جغرافیا"), (204, "ورزش"), (301, "تاریخ"), (302, "موسیقی"),
     };
 
     static readonly Assembly[] assemblies = { typeof(Engine).Assembly, Assembly.Load("Game") };
@@ -80,6 +87,14 @@ public static class Player
         var holder = assemblies[1].GetType("ItemObjectHoldr");
         foreach (var (name, steps, routine) in Challenges)
             Engine.Assets["Challengs/" + name] = () => Prefab(holder, name, TypeNamed(name), steps, routine);
+        foreach (var (outfit, topic) in Outfits)
+            Engine.Assets["LebasHa/" + outfit + "_icon"] = () =>
+            {
+                var ad = (ScriptableObject)Activator.CreateInstance(assemblies[1].GetType("ItemAd"));
+                Set(ad, "Name", topic);
+                Set(ad, "bannr", new Sprite());
+                return ad;
+            };
         GameServer.Start();
     }
 
@@ -201,6 +216,9 @@ public static class Player
                 case "seconds": Seconds(float.Parse(w[1], CultureInfo.InvariantCulture)); break;
                 case "call": Call(w[1], w.Skip(2).ToArray()); break;
                 case "key": Input.Press(Enum.Parse<KeyCode>(w[1])); Engine.Frame(); break;
+                case "release": Input.Release(Enum.Parse<KeyCode>(w[1])); Engine.Frame(); break;
+                case "mouse": Input.mousePosition = new Vector3(float.Parse(w[1], CultureInfo.InvariantCulture), float.Parse(w[2], CultureInfo.InvariantCulture)); break;
+                case "type": Path(w[1]).GetComponent<UnityEngine.UI.InputField>().text = string.Join(" ", w.Skip(2)); break;
                 case "click": Path(w[1]).GetComponent<UnityEngine.UI.Button>().onClick.Invoke(); break;
                 case "pause": Engine.Broadcast("OnApplicationPause", true); break;
                 case "resume": Engine.Broadcast("OnApplicationPause", false); break;
@@ -213,7 +231,7 @@ public static class Player
                 case "scene": Console.WriteLine(SceneManager.GetActiveScene().name); break;
                 case "load": SceneManager.Load(w[1]); break;
                 case "quit": return false;
-                default: Console.WriteLine("commands: frames N | seconds S | call Script.method args… | key Escape | click @Root/0 | pause | resume | screen | show @Root/0/1 | prefs | scene | load Name | quit"); break;
+                default: Console.WriteLine("commands: frames N | seconds S | call Script.method args… | key Escape | release Mouse0 | mouse X Y | type @Root/0 text | click @Root/0 | pause | resume | screen | show @Root/0/1 | prefs | scene | load Name | quit"); break;
             }
         }
         catch (Exception ex) { Console.WriteLine("error: " + (ex is TargetInvocationException t ? t.InnerException : ex)); }

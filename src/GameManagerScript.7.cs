@@ -281,6 +281,16 @@ public partial class GameManagerScript : MonoBehaviour
                     kmkHaa.GetChild(1).GetChild(0).GetChild(1).gameObject.SetActive(false);
                     kmkHaa.GetChild(1).GetChild(0).GetChild(0).GetComponentInChildren<Text>().text = KmTim.ToString();
                 }
+                else if (idPart == "gol")
+                {
+                    enrg = enrg + int.Parse(numbreAmuntPart);
+                    PlayerPrefs.SetInt("DsHsEnn", enrg);
+                }
+                else if (idPart == "sharbat")
+                {
+                    shrbaat = shrbaat + int.Parse(numbreAmuntPart);
+                    PlayerPrefs.SetInt("ZBvBshrbb", shrbaat);
+                }
                 else if (idPart == "kmk_Tartibi")
                 {
                     KmTrtib = KmTrtib + int.Parse(numbreAmuntPart);

@@ -57,6 +57,10 @@ public partial class MenuButtonScript : MonoBehaviour
         hlpNmMz = PlayerPrefs.GetInt("HYOhpNmzz");
         HlpMngr();
 
+        // A car won in the game scene sends the player here to see it; the map has been reached, so it
+        // is marked shown ("AAchvMashBfr"), as changeLebsAnim marks a new outfit.
+        PlayerPrefs.SetInt("AAchvMashBfr", PlayerPrefs.GetInt("AAchvMash"));
+
         // The splash shows the age dialog only while "XCkfrt" is 0, that is before the first map.
         if (frstCk == 0)
         {

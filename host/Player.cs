@@ -38,10 +38,10 @@ public static class Player
         ("Mp", "lebasDlg"), ("Mp", "lebasDlg/0/3/0/0"), ("Mp", "lebasDlg/0/3/0/1"), ("Mp", "street"), ("Mp", "Dialog"),
         ("Mp", "adDlog"), ("Mp", "SS"), ("Mp", "DlgStrUpdt"), ("Mp", "QuDlg"),
         ("Scene1", "HlpDlog"), ("Scene1", "Ss"), ("Scene1", "enrgDlg"), ("Scene1", "Dialog"), ("Scene1", "ExitDialog"),
+        ("Scene1", "BoostrDlg"), ("Scene1", "Cvr"), ("Scene1", "KmkOvrDlg"), ("Scene1", "angosht"), ("Scene1", "offerDlg"),
+        ("Scene1", "jooshDlg"), ("Scene1", "ItmGrp"), ("Scene1", "WnItDlog"), ("Scene1", "EventDlg"), ("Scene1", "GiftEvnt"),
+        ("Scene1", "cnvs/QuesGrpTrtb"), ("Scene1", "GoalGrp/8"), ("Scene1", "GoalGrp/11/0"), ("Scene1", "cnvs/1/9"),
         ("Amngr", "uiBt/2"), ("Amngr", "uiBt/3"),
-        ("Scene1", "BoostrDlg"), ("Scene1", "Cvr"), ("Scene1", "KmkOvrDlg"), ("Scene1", "angosht"),
-        ("Scene1", "offerDlg"), ("Scene1", "jooshDlg"), ("Scene1", "ItmGrp"), ("Scene1", "WnItDlog"), ("Scene1", "EventDlg"), ("Scene1", "GiftEvnt"), ("Scene1", "cnvs/QuesGrpTrtb"), ("Scene1", "GoalGrp/8"),
-        ("Scene1", "GoalGrp/11/0"), ("Scene1", "cnvs/1/9"),
     };
 
     /// <summary>What a scene's inspector set beyond blanks: the object at a path ("*" for items 0 to count-1) gets a tag and

@@ -5,7 +5,6 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
 
     /// <summary>A blank placeholder of 100×100 pixels, pivot at its centre.</summary>
     public class Sprite : Object
@@ -111,7 +110,6 @@ namespace UnityEngine
             set { if (value < points.Count) points.RemoveRange(value, points.Count - value); while (points.Count < value) points.Add(Vector3.zero); }
         }
         public void SetPosition(int index, Vector3 position) => points[index] = position;
-        public Vector3 GetPosition(int index) => points[index];
     }
 
     public class TextMesh : Component

@@ -15,7 +15,6 @@ namespace UnityEngine
         string objName;
         internal bool destroyed;
         public virtual string name { get => objName; set => objName = value; }
-        public int GetInstanceID() => id;
         public override string ToString() => name + " (" + GetType().Name + ")";
 
         static bool Dead(Object o) => ReferenceEquals(o, null) || o.destroyed;

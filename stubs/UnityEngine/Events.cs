@@ -9,7 +9,6 @@ namespace UnityEngine.Events
     {
         readonly List<UnityAction> listeners = new List<UnityAction>();
         public void AddListener(UnityAction call) => listeners.Add(call);
-        public void RemoveListener(UnityAction call) => listeners.Remove(call);
         public void RemoveAllListeners() => listeners.Clear();
         /// <summary>Calls the listeners in the order they were added.</summary>
         public void Invoke() { foreach (var l in listeners.ToArray()) l(); }

@@ -125,8 +125,6 @@ namespace UnityEngine.SceneManagement
         public string name { get; internal set; }
     }
 
-    public enum LoadSceneMode { Single, Additive }
-
     public static class SceneManager
     {
         static Scene active;

@@ -34,13 +34,10 @@ namespace UnityEngine.UI
 
     public abstract class MaskableGraphic : Graphic { }
 
-    public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
-
     public class Text : MaskableGraphic
     {
         public string text = "";
         public int fontSize = 14;
-        public TextAnchor alignment = TextAnchor.UpperLeft;
         public Text() { color = new Color(50 / 255f, 50 / 255f, 50 / 255f); }
     }
 

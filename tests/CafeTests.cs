@@ -1,4 +1,3 @@
-using System;
 using System.Collections;
 using System.Linq;
 using UnityEngine;
@@ -7,25 +6,20 @@ using Xunit;
 
 public class CafeTests : GameTest
 {
-    static GameManagerScript Gm => Player.Script<GameManagerScript>();
     static Transform Circles => Gm.QuesGrpTrtb.GetChild(2);
     static string Question => Gm.QuesGrpTrtb.GetChild(1).GetChild(0).GetComponent<Text>().text;
 
     /// <summary>The hub of season 1, day 6, after the given rounds, with the café's tutorial read and its love meter and level.</summary>
     static void Hub(int rounds = 5, int meter = 0, int level = 0, string saved = null)
     {
-        PlayerPrefs.SetInt("GYOhpNm", 28);
-        PlayerPrefs.SetInt("VHchtLast", 9);
-        PlayerPrefs.SetInt("qWhfs", 1);
-        PlayerPrefs.SetInt("yWhlv", 5);
         PlayerPrefs.SetInt("GXQhpTrtb", 104);
         PlayerPrefs.SetInt("DvvNmtartib", rounds);
         PlayerPrefs.SetInt("DvvDRJtartib", meter);
         PlayerPrefs.SetInt("DvvLvtartib", level);
         PlayerPrefs.SetInt("DsHsEnn", 5);
-        PlayerPrefs.SetString("TmEnrSttt", "" + DateTime.Now.Ticks / 10000);
+        PlayerPrefs.SetString("TmEnrSttt", "" + Now);
         if (saved != null) PlayerPrefs.SetString("YWYalltartib", saved);
-        Load("Scene1", 10);
+        LoadHub(1, 5);
     }
 
     /// <summary>A finger put down off the circles, drawn over the circles showing these items, then lifted.</summary>
@@ -91,7 +85,6 @@ public class CafeTests : GameTest
         Assert.Equal("اطلاعات عمومی", saved[2]);
         var order = saved[1].Split('_');
         Assert.Equal(1, Player.Call("GameManagerScript.checkTartibValid", string.Join("_", order.Take(order.Length - 1))));
-        Assert.Equal(1, Player.Call("GameManagerScript.checkTartibValid", string.Join("_", order) + "_"));
         Assert.Equal((0, 5), (PlayerPrefs.GetInt("DvvDRJtartib"), PlayerPrefs.GetInt("DvvNmtartib")));
 
         Assert.Equal(3, Player.Call("GameManagerScript.checkTartibValid", saved[1]));

@@ -1,40 +1,26 @@
-using System;
 using System.Collections;
-using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
 public class ChallengeTests : GameTest
 {
-    static GameManagerScript Gm => Player.Script<GameManagerScript>();
     static Transform Dialog => Gm.EventDlg.GetChild(0).GetChild(0);
-    static string Text(Transform t) => t.GetComponentInChildren<Text>().text;
-    static void Tap(Transform t) => t.GetComponent<Button>().onClick.Invoke();
-    static long Now => DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond;
     static int ShownCoins => PlayerPrefs.GetInt("lxRvClFk");
 
-    /// <summary>The hub of season 2 on this day index (3, the fourth day, by default), tutorial and chats read.</summary>
-    static void Hub(int frames = 10, int day = 3)
-    {
-        PlayerPrefs.SetInt("GYOhpNm", 28);
-        PlayerPrefs.SetInt("VHchtLast", 9);
-        PlayerPrefs.SetInt("qWhfs", 2);
-        PlayerPrefs.SetInt("yWhlv", day);
-        PlayerPrefs.SetInt("yWhbefl", day);
-        Load("Scene1", frames);
-    }
+    /// <summary>The hub of season 2 on its fourth day.</summary>
+    static void Hub(int frames = 10) => LoadHub(2, 3, frames);
 
-    /// <summary>The streak challenge running with this step and score, ending at this time.</summary>
-    static void Running(int step, int score, long end, int day = 3, int frames = 300)
+    /// <summary>That challenge (the streak one by default) running with this step and score, ending at this time.</summary>
+    static void Running(int step, int score, long end, string name = "EmtiazTavali")
     {
-        PlayerPrefs.SetString("chllActv", "EmtiazTavali");
+        PlayerPrefs.SetString("chllActv", name);
         PlayerPrefs.SetInt("chllNxtInx", 1);
-        PlayerPrefs.SetInt("EmtiazTavaliStp", step);
-        PlayerPrefs.SetInt("EmtiazTavaliBfrStp", step);
-        PlayerPrefs.SetInt("EmtiazTavaliScorrr", score);
-        PlayerPrefs.SetString("EmtiazTavalitimSt", "" + end);
-        Hub(frames, day);
+        PlayerPrefs.SetInt(name + "Stp", step);
+        PlayerPrefs.SetInt(name + "BfrStp", step);
+        PlayerPrefs.SetInt(name + "Scorrr", score);
+        PlayerPrefs.SetString(name + "timSt", "" + end);
+        Hub(300);
     }
 
     [Fact]
@@ -111,36 +97,15 @@ public class ChallengeTests : GameTest
     }
 
     [Fact]
-    public void ADayWonAddsItsStreakPointsToTheStreakChallengeAndItsIconShowsThem()
+    public void TheTimedChallengesStepGiftsGiveFlowersAndDrinks()
     {
-        PlayerPrefs.SetInt("jorchnInSlction", 1);
-        Running(0, 0, Now + 40 * 3600000L, day: 4, frames: 3);
-        Player.Call("GameManagerScript.OpnKmk");
-        Player.Call("GameManagerScript.PlyKmk");
-        Player.Call("GameManagerScript.SlctMozu", "0");
-        Player.Frames(130);
-        Tap(Gm.QuesGrp.GetChild(8).GetChild(0).GetChild(7));
-        using var db = new SQLite4Unity3d.SQLiteConnection(System.IO.Path.Combine(Data, "dicQu.db"), SQLite4Unity3d.SQLiteOpenFlags.ReadWrite, false);
-        var ended = Gm.QuesGrp.GetChild(3).GetComponent<Animator>().triggers;
-        var won = Gm.wnPr.GetChild(0).GetChild(0);
-        for (int q = 0; q < 20 && PlayerPrefs.GetInt("yWhlv") == 4; q++)
-        {
-            var question = Gm.QuesGrp.GetChild(1).GetChild(0).GetComponent<Text>().text;
-            var answer = db.Table<Words>().First(w => w.Name == question).Answer.Split('_')[0];
-            var choices = Gm.QuesGrp.GetChild(2).GetChild(2);
-            Player.Call("GameManagerScript.chooseAns", "@QuesGrp/2/2/" + Enumerable.Range(0, 4).First(i => Text(choices.GetChild(i)) == answer));
-            int count = ended.Count;
-            for (int f = 0; f < 1000 && ended.Count == count && PlayerPrefs.GetInt("yWhlv") == 4; f++) Player.Frames(1);
-            if (ended.Count > count) Player.Call("GameManagerScript.slctQues");
-        }
-        int points = Gm.Get_comboTavaliTmp();
-        Assert.True(points > 0);
-        Assert.Equal(points, PlayerPrefs.GetInt("EmtiazTavaliScorrr"));
+        PlayerPrefs.SetInt("DsHsEnn", 3);
+        PlayerPrefs.SetString("TmEnrSttt", "" + Now);
+        Running(1, 15, Now + 40 * 3600000L, "EmtiazZaman");
+        Assert.Equal((2, 4), (PlayerPrefs.GetInt("EmtiazZamanStp"), PlayerPrefs.GetInt("DsHsEnn")));
 
-        Tap(won.GetChild(7));
-        Player.Frames(150);
-        var icon = Player.Script<EmtiazTavali>().transform;
-        Assert.Equal("+" + points, icon.GetChild(3).GetChild(1).GetComponent<Text>().text);
-        Assert.Equal(points, PlayerPrefs.GetInt("EmtiazTavaliScorrr_Bfr"));
+        // The drink the game starts with and the third step's.
+        Running(2, 20, Now + 40 * 3600000L, "EmtiazZaman");
+        Assert.Equal((3, 2), (PlayerPrefs.GetInt("EmtiazZamanStp"), PlayerPrefs.GetInt("ZBvBshrbb")));
     }
 }

@@ -1,4 +1,3 @@
-using System;
 using System.Collections;
 using System.Linq;
 using UnityEngine;
@@ -8,10 +7,8 @@ using Xunit;
 
 public class GameMenuTests : GameTest
 {
-    static GameManagerScript Gm => Player.Script<GameManagerScript>();
     static Transform Bubble => Gm.HlpDlog.transform.GetChild(2).GetChild(0);
     static string BubbleText => Bubble.GetComponentInChildren<Text>().text;
-    static void Tap(Transform t) => t.GetComponent<Button>().onClick.Invoke();
 
     [Fact]
     public void TheFirstDayTutorialPointsAtPlayThenExplainsStepByStepSavingEachStep()
@@ -45,12 +42,8 @@ public class GameMenuTests : GameTest
     /// <summary>The hub of season 1, day 6, the game's tutorial and chats read, after these rounds.</summary>
     static void Hub(int rounds = 0)
     {
-        PlayerPrefs.SetInt("GYOhpNm", 28);
-        PlayerPrefs.SetInt("VHchtLast", 9);
-        PlayerPrefs.SetInt("qWhfs", 1);
-        PlayerPrefs.SetInt("yWhlv", 5);
         PlayerPrefs.SetInt("DvvNmtartib", rounds);
-        Load("Scene1", 10);
+        LoadHub(1, 5);
     }
 
     [Fact]
@@ -112,14 +105,10 @@ public class GameMenuTests : GameTest
     public void FromTheThirdSeasonEverySecondBackShowsTheOtherApps()
     {
         PlayerPrefs.SetString("chllActv", "EmtiazTavali");
-        PlayerPrefs.SetString("EmtiazTavalitimSt", "" + (DateTime.Now.Ticks / 10000 + 40 * 3600000L));
+        PlayerPrefs.SetString("EmtiazTavalitimSt", "" + (Now + 40 * 3600000L));
         PlayerPrefs.SetInt("LHEoffrShMx", 2);
         PlayerPrefs.SetInt("LHEoffrSh", 2);
-        PlayerPrefs.SetInt("qWhfs", 3);
-        PlayerPrefs.SetInt("yWhlv", 3);
-        PlayerPrefs.SetInt("GYOhpNm", 28);
-        PlayerPrefs.SetInt("VHchtLast", 9);
-        Load("Scene1", 10);
+        LoadHub(3, 3);
         Player.Call("GameManagerScript.back", "true");
         Player.Seconds(1.2f);
         Assert.Equal("Mp", SceneManager.GetActiveScene().name);
@@ -129,6 +118,18 @@ public class GameMenuTests : GameTest
         Player.Call("GameManagerScript.back", "true");
         Player.Frames(2);
         Assert.Equal("Amngr", SceneManager.GetActiveScene().name);
+    }
+
+    [Fact]
+    public void ACarWonSendsTheGameBackToTheMapUntilTheMapHasShownIt()
+    {
+        PlayerPrefs.SetInt("AAchvMash", 103);
+        Hub();
+        Player.Seconds(1.2f);
+        Assert.Equal("Mp", SceneManager.GetActiveScene().name);
+
+        Hub();
+        Assert.DoesNotContain("Qclose", Gm.Cvr.GetComponent<Animator>().triggers);
     }
 
     [Fact]

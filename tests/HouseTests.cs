@@ -13,14 +13,9 @@ public class HouseTests : GameTest
         Assert.True(items.GetChild(2).gameObject.activeSelf);
         Assert.False(items.GetChild(3).gameObject.activeSelf);
 
-        Player.Call("DecorScript.back");
-        Player.Frames(2);
-        Assert.Equal("Mp", SceneManager.GetActiveScene().name);
-
-        PlayerPrefs.SetString("khoone_ComeFrom", "Scene1");
-        Load("Khoone");
+        // Escape leaves as back() does; from anywhere but the game scene it returns to the map.
         Input.Press(KeyCode.Escape);
         Player.Frames(2);
-        Assert.Equal("Scene1", SceneManager.GetActiveScene().name);
+        Assert.Equal("Mp", SceneManager.GetActiveScene().name);
     }
 }

@@ -1,15 +1,10 @@
-using System;
 using System.Collections;
-using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
 public class HubTests : GameTest
 {
-    static GameManagerScript Gm => Player.Script<GameManagerScript>();
-    static string Text(Transform t) => t.GetComponentInChildren<Text>().text;
-
     [Fact]
     public void TheHubShowsTheDayItsTicksFlowersAndCoinsThenPlaysTheStoryChat()
     {
@@ -20,8 +15,8 @@ public class HubTests : GameTest
         PlayerPrefs.SetInt("GYOhpNm", 28);
         PlayerPrefs.SetInt("VHchtLast", 2);
         PlayerPrefs.SetInt("DsHsEnn", 5);
-        PlayerPrefs.SetString("TmEnrSttt", "" + DateTime.Now.Ticks / 10000);
-        PlayerPrefs.SetString("lxRvCl", Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes("1000")));
+        PlayerPrefs.SetString("TmEnrSttt", "" + Now);
+        SetCoins(1000);
         Load("Scene1");
         var goals = Gm.GoalGrp;
         Assert.Equal(Fa.faConvert("روز چهارم"), Text(goals.GetChild(0).GetChild(2).GetChild(1)));
@@ -39,7 +34,7 @@ public class HubTests : GameTest
         Assert.Equal(new Familly().getName(1), chat.GetChild(4).GetChild(1).GetChild(1).GetComponent<Text>().text);
         int lines = new Familly().GetChatDataFsl(1).Split('@')[2].Split('#').Length;
         for (int i = 0; i < lines; i++)
-            chat.GetChild(4).GetComponent<Button>().onClick.Invoke();
+            Tap(chat.GetChild(4));
         Assert.Equal("روز بعد", chat.GetChild(6).GetComponentInChildren<Text>().text);
         Player.Frames(80);
         Assert.False(chat.gameObject.activeSelf);

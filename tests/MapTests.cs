@@ -1,4 +1,3 @@
-using System;
 using System.Collections;
 using System.Linq;
 using UnityEngine;
@@ -13,7 +12,7 @@ public class MapTests : GameTest
     [Fact]
     public void TheMapShowsTheBalanceAndItsPlayButtonOpensTheGame()
     {
-        PlayerPrefs.SetString("lxRvCl", Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes("1000")));
+        SetCoins(1000);
         MultiStore.page = 100;
         Load("Mp");
         Assert.Equal("۹۹۰", Map.SS.transform.GetChild(1).GetComponentInChildren<Text>().text);
@@ -84,7 +83,7 @@ public class MapTests : GameTest
         Player.Call("MenuButtonScript.showWtAd");
         Assert.True(Map.adDlog.activeSelf);
         Assert.NotNull(Map.adDlog.transform.GetChild(0).GetChild(0).GetComponent<Image>().sprite);
-        Map.adDlog.transform.GetChild(0).GetChild(2).GetComponent<Button>().onClick.Invoke();
+        Tap(Map.adDlog.transform.GetChild(0).GetChild(2));
         Assert.Equal("https://cafebazaar.ir/app/ir.bririvan.Parchin/?l=fa", Application.OpenedUrls[^1]);
         Assert.Equal(1, PlayerPrefs.GetInt("SrvBnr"));
     }
@@ -98,7 +97,7 @@ public class MapTests : GameTest
         Assert.True(Map.ovrUi.GetChild(3).GetChild(0).GetChild(1).GetChild(5).gameObject.activeSelf);
         Application.OpenedUrls.Clear();
         Player.Call("MenuButtonScript.showWtAd");
-        Map.adDlog.transform.GetChild(0).GetChild(2).GetComponent<Button>().onClick.Invoke();
+        Tap(Map.adDlog.transform.GetChild(0).GetChild(2));
         Assert.Equal("https://studio.example/app/", Application.OpenedUrls[^1]);
     }
 

@@ -16,7 +16,7 @@ public class OtherAppsTests : GameTest
         Assert.Equal(1, PlayerPrefs.GetInt("UXnmAsh"));
         Application.OpenedUrls.Clear();
 
-        Player.Path("@uiBt/2").GetComponent<Button>().onClick.Invoke();
+        Tap(Player.Path("@uiBt/2").transform);
         Assert.Equal("https://cafebazaar.ir/app/ir.bririvan.Parchin/?l=fa", Application.OpenedUrls[^1]);
         Assert.Equal(1, PlayerPrefs.GetInt("SrvBnr"));
 
@@ -36,7 +36,7 @@ public class OtherAppsTests : GameTest
         Assert.False(Player.Path("@uiBt/2").activeSelf);
         Application.OpenedUrls.Clear();
 
-        Player.Path("@uiBt/3").GetComponent<Button>().onClick.Invoke();
+        Tap(Player.Path("@uiBt/3").transform);
         Assert.Equal("https://www.instagram.com/bririvan_app/", Application.OpenedUrls[^1]);
         Assert.False(PlayerPrefs.HasKey("SrvBnr"));
     }

@@ -1,4 +1,3 @@
-using System;
 using System.Collections;
 using System.Linq;
 using UnityEngine;
@@ -7,18 +6,8 @@ using Xunit;
 
 public class RewardsTests : GameTest
 {
-    static GameManagerScript Gm => Player.Script<GameManagerScript>();
     static Transform Pages(int who) => Gm.ItmGrp.GetChild(2).GetChild(who).GetChild(1);
     static bool Found(int who, int page) => Pages(who).GetChild(page).GetChild(3).gameObject.activeSelf;
-
-    static void Hub(int day)
-    {
-        PlayerPrefs.SetInt("GYOhpNm", 28);
-        PlayerPrefs.SetInt("VHchtLast", 9);
-        PlayerPrefs.SetInt("qWhfs", 1);
-        PlayerPrefs.SetInt("yWhlv", day);
-        Load("Scene1", 10);
-    }
 
     [Fact]
     public void FourWinsInARowGiveHooshangAnOutfitThatTheGarageRevealsAndHeWears()
@@ -27,7 +16,7 @@ public class RewardsTests : GameTest
         outfit.story0 = new Sprite { name = "outfit 1" };
         Engine.Assets["LebasHa/1"] = () => outfit;
         PlayerPrefs.SetInt("CHwnMtvl", 4);
-        Hub(5);
+        LoadHub(1, 5);
         Player.Call("GameManagerScript.opnItems", "0");
         Assert.True(Gm.ItmGrp.gameObject.activeSelf);
         Assert.False(Found(0, 0));
@@ -59,7 +48,7 @@ public class RewardsTests : GameTest
         PlayerPrefs.SetInt("FnItHOObfr", 1);
         PlayerPrefs.SetInt("FnHOOLeb", 1);
         PlayerPrefs.SetInt("CHwnMtvl", 4);
-        Hub(5);
+        LoadHub(1, 5);
         Player.Call("GameManagerScript.clsItems");
         Assert.Equal((2, 1, 1), (PlayerPrefs.GetInt("FnItHOO"), PlayerPrefs.GetInt("FnHOOMsh"), PlayerPrefs.GetInt("FnHOOLeb")));
 
@@ -73,11 +62,11 @@ public class RewardsTests : GameTest
     [Fact]
     public void NineWinsInTimeGiveAkramHerPrizeAndTimeRunningOutStartsAgain()
     {
-        long now = DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond;
+        long now = Now;
         PlayerPrefs.SetInt("CHwnTmm", 9);
         PlayerPrefs.SetString("CHzmRem", "" + (now + 3600000));
         PlayerPrefs.SetInt("FnAKRJah", 2);
-        Hub(8);
+        LoadHub(1, 8);
         Player.Call("GameManagerScript.clsItems");
         Assert.Equal(Fa.faConvert("آفرین.. چالش 9 برد در زمان، رو بردی\nو جایزه اکرم رو گرفتی"), Gm.WnItDlog.GetChild(0).GetChild(1).GetComponent<Text>().text);
         Assert.Equal((1, 1, 1, 0), (PlayerPrefs.GetInt("FnItAKR"), PlayerPrefs.GetInt("FnAKRLeb"), PlayerPrefs.GetInt("SlctAKRLebNw"), PlayerPrefs.GetInt("CHwnTmm")));
@@ -92,7 +81,7 @@ public class RewardsTests : GameTest
 
         PlayerPrefs.SetInt("CHwnTmm", 5);
         PlayerPrefs.SetString("CHzmRem", "" + (now - 1000));
-        Hub(8);
+        LoadHub(1, 8);
         Player.Call("GameManagerScript.clsItems");
         Assert.Equal(Fa.faConvert("ای واااای زمان رو از دست دادی\nباید از اول تلاش کنی"), Gm.WnItDlog.GetChild(0).GetChild(1).GetComponent<Text>().text);
         Assert.Equal((0, 1), (PlayerPrefs.GetInt("CHwnTmm"), PlayerPrefs.GetInt("FnItAKR")));

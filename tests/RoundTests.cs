@@ -9,11 +9,8 @@ using Xunit;
 
 public class RoundTests : GameTest
 {
-    static GameManagerScript Gm => Player.Script<GameManagerScript>();
     static Transform Boosters => Gm.BoostrDlg.transform;
     static Transform Choices => Gm.QuesGrp.GetChild(2).GetChild(2);
-    static string Text(Transform t) => t.GetComponentInChildren<Text>().text;
-    static void SetCoins(int c) => PlayerPrefs.SetString("lxRvCl", Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes("" + c)));
     static int Coins => int.Parse(System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(PlayerPrefs.GetString("lxRvCl"))));
 
     // A device past the tutorial on day lvl of season fsl, its story read, with no puzzle among the topics.
@@ -40,7 +37,7 @@ public class RoundTests : GameTest
         int pick = topic == null ? 0 : Enumerable.Range(0, 3).First(i => Text(picker.GetChild(i)) == topic);
         Player.Call("GameManagerScript.SlctMozu", "" + pick);
         Player.Frames(130);
-        Gm.QuesGrp.GetChild(8).GetChild(0).GetChild(7).GetComponent<Button>().onClick.Invoke();
+        Tap(Gm.QuesGrp.GetChild(8).GetChild(0).GetChild(7));
     }
 
     Words Row(string question)
@@ -188,11 +185,14 @@ public class RoundTests : GameTest
     [Fact]
     public void TheGoalReachedWinsTheDayItsCoinsAndTheNextDayAreSavedAndTheHubShowsIt()
     {
-        Day(1, 3);
+        // Day 5 of season 2 with the streak challenge running: the day won adds its streak points to it.
+        Day(2, 4);
         PlayerPrefs.SetInt("HllwnStrk", 2);
+        PlayerPrefs.SetString("chllActv", "EmtiazTavali");
+        PlayerPrefs.SetString("EmtiazTavalitimSt", "" + (Now + 40 * 3600000L));
         StartDay();
         Assert.Equal(0, PlayerPrefs.GetInt("HllwnStrk"));
-        for (int q = 0; q < 4; q++)
+        for (int q = 0; q < 5; q++)
         {
             Answer(true);
             NextQuestion();
@@ -204,17 +204,23 @@ public class RoundTests : GameTest
         Assert.Equal("+44", won.GetChild(7).GetChild(1).GetChild(0).GetComponent<Text>().text);
         Assert.Equal(644, Coins);
         Assert.Equal(634, PlayerPrefs.GetInt("lxRvClFk"));
-        Assert.Equal(4, PlayerPrefs.GetInt("yWhlv"));
+        Assert.Equal(5, PlayerPrefs.GetInt("yWhlv"));
         Assert.Equal(3, PlayerPrefs.GetInt("HllwnStrk"));
         Assert.Equal(0, PlayerPrefs.GetInt("HQOdmm"));
         Assert.Equal("", PlayerPrefs.GetString("SttMozSW"));
+        int points = Gm.Get_comboTavaliTmp();
+        Assert.True(points > 0);
+        Assert.Equal(points, PlayerPrefs.GetInt("EmtiazTavaliScorrr"));
 
-        won.GetChild(7).GetComponent<Button>().onClick.Invoke();
+        Tap(won.GetChild(7));
         Assert.True(Gm.GoalGrp.gameObject.activeSelf);
         Assert.False(Gm.wnPr.GetChild(0).gameObject.activeSelf);
-        Assert.Equal(Fa.faConvert("روز پنجم"), Text(Gm.GoalGrp.GetChild(0).GetChild(2).GetChild(1)));
+        Assert.Equal(Fa.faConvert("روز ششم"), Text(Gm.GoalGrp.GetChild(0).GetChild(2).GetChild(1)));
         Assert.Equal("634", Text(Gm.GoalGrp.GetChild(3)));
-        Assert.Equal(4, PlayerPrefs.GetInt("yWhbefl"));
+        Assert.Equal(5, PlayerPrefs.GetInt("yWhbefl"));
+        Player.Frames(150);
+        Assert.Equal("+" + points, Player.Script<EmtiazTavali>().transform.GetChild(3).GetChild(1).GetComponent<Text>().text);
+        Assert.Equal(points, PlayerPrefs.GetInt("EmtiazTavaliScorrr_Bfr"));
     }
 
     [Fact]
@@ -244,36 +250,6 @@ public class RoundTests : GameTest
         NextQuestion();
         Assert.Equal("10/20", Gm.goalGr.GetChild(1).GetComponent<Text>().text);
         Assert.Equal("1", Gm.frstGr.GetChild(1).GetComponent<Text>().text);
-    }
-
-    [Fact]
-    public void ThePlayButtonCalmsAnAngryFamilyOrFetchesFlowersBeforeTheTopics()
-    {
-        Day(1, 3);
-        PlayerPrefs.SetInt("HQOdmm", 3);
-        Load("Scene1");
-        Player.Call("GameManagerScript.OpnKmk");
-        Player.Call("GameManagerScript.PlyKmk");
-        Assert.Equal(101, Gm.getGameState());
-        Assert.Equal(Fa.faConvert(new Familly().getName(1) + " حسابی ازت عصبانی شده"), Text(Gm.jooshDlg.GetChild(0).GetChild(1).GetChild(0)));
-        Assert.False(Boosters.GetChild(6).gameObject.activeSelf);
-
-        PlayerPrefs.SetInt("HQOdmm", 0);
-        PlayerPrefs.SetInt("DsHsEnn", 0);
-        PlayerPrefs.SetString("TmEnrSttt", "" + DateTime.Now.Ticks / 10000);
-        Load("Scene1");
-        Player.Call("GameManagerScript.OpnKmk");
-        Player.Call("GameManagerScript.PlyKmk");
-        Assert.True(Gm.enrgDlg.activeSelf);
-        Assert.False(Boosters.GetChild(6).gameObject.activeSelf);
-
-        // Free flowers from a challenge's gift: the topics open and no flower is spent.
-        PlayerPrefs.SetInt("CheeEnGlFre", 1);
-        Load("Scene1");
-        Player.Call("GameManagerScript.OpnKmk");
-        Player.Call("GameManagerScript.PlyKmk");
-        Assert.True(Boosters.GetChild(6).gameObject.activeSelf);
-        Assert.Equal(0, PlayerPrefs.GetInt("DsHsEnn"));
     }
 
     [Fact]
@@ -330,7 +306,7 @@ public class RoundTests : GameTest
         Assert.Equal(642, PlayerPrefs.GetInt("UUConsumrF2"));
 
         // Back on the hub the season's end is shown instead of a next day.
-        won.GetChild(7).GetComponent<Button>().onClick.Invoke();
+        Tap(won.GetChild(7));
         Assert.False(won.gameObject.activeSelf);
         Assert.Equal(100, Gm.getGameState());
     }
@@ -371,7 +347,7 @@ public class RoundTests : GameTest
         Day(1, 6);
         PlayerPrefs.SetInt("PpKmHzz", 0);
         PlayerPrefs.SetInt("NTKmTw", 0);
-        PlayerPrefs.SetString("SstimttShns", "" + (DateTime.Now.Ticks / 10000 + 3600000));
+        PlayerPrefs.SetString("SstimttShns", "" + (Now + 3600000));
         Load("Scene1");
         Player.Call("GameManagerScript.OpnKmk");
         Player.Call("GameManagerScript.SlctBoostr", "1");

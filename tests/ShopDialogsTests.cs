@@ -1,30 +1,21 @@
-using System;
 using System.Collections;
-using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
 public class ShopDialogsTests : GameTest
 {
-    static GameManagerScript Gm => Player.Script<GameManagerScript>();
-    static long Now => DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond;
-    static string Text(Transform t) => t.GetComponentInChildren<Text>().text;
     static string Error => Text(Gm.txError);
 
     /// <summary>The hub of season 1, day 6, tutorial and chats read, with these flowers, coins and mood.</summary>
     static void Hub(int flowers, int coins, int mood = 0, int drinks = 0)
     {
-        PlayerPrefs.SetInt("GYOhpNm", 28);
-        PlayerPrefs.SetInt("VHchtLast", 9);
-        PlayerPrefs.SetInt("qWhfs", 1);
-        PlayerPrefs.SetInt("yWhlv", 5);
         PlayerPrefs.SetInt("DsHsEnn", flowers);
         PlayerPrefs.SetString("TmEnrSttt", "" + Now);
-        PlayerPrefs.SetString("lxRvCl", Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes("" + coins)));
+        SetCoins(coins);
         PlayerPrefs.SetInt("HQOdmm", mood);
         PlayerPrefs.SetInt("ZBvBshrbb", drinks);
-        Load("Scene1", 10);
+        LoadHub(1, 5);
     }
 
     [Fact]
@@ -35,11 +26,19 @@ public class ShopDialogsTests : GameTest
         Player.Call("GameManagerScript.PlyKmk");
         Assert.True(Gm.enrgDlg.activeSelf);
         Assert.Equal("990", Text(Gm.enrgDlg.transform.GetChild(1)));
+        var video = Gm.enrgDlg.transform.GetChild(0).GetChild(4).GetComponent<Button>();
+        Assert.True(video.interactable);
 
         Player.Call("GameManagerScript.GetEnrg", "true");
         Assert.Equal(1, PlayerPrefs.GetInt("DsHsEnn"));
         Assert.Equal("1", Gm.BoostrDlg.transform.GetChild(2).GetChild(0).GetComponent<Text>().text);
         Assert.Equal(Fa.faConvert("یک شاخه گل گرفتی\nبریم خواستگاری"), Text(Gm.Dialog.transform));
+        // The video locks every video button for ten hours.
+        Player.Call("GameManagerScript.hidEnergy");
+        Player.Call("GameManagerScript.opnEnergy", "105");
+        Assert.False(video.interactable);
+        Assert.False(Gm.jooshDlg.GetChild(0).GetChild(2).GetChild(4).GetChild(0).GetChild(1).GetComponent<Button>().interactable);
+        Assert.InRange(long.Parse(PlayerPrefs.GetString("EFzmUnL")) - Now, 36000000 - 2000, 36000000);
 
         Player.Call("GameManagerScript.GetEnrg", "false");
         Assert.Equal((7, 390), (PlayerPrefs.GetInt("DsHsEnn"), PlayerPrefs.GetInt("lxRvClFk")));
@@ -81,24 +80,11 @@ public class ShopDialogsTests : GameTest
     }
 
     [Fact]
-    public void AVideoLocksEveryVideoButtonForTenHours()
-    {
-        Hub(2, 600);
-        Player.Call("GameManagerScript.opnEnergy", "0");
-        var video = Gm.enrgDlg.transform.GetChild(0).GetChild(4).GetComponent<Button>();
-        Assert.True(video.interactable);
-        Player.Call("GameManagerScript.GetEnrg", "true");
-        Player.Call("GameManagerScript.hidEnergy");
-        Player.Call("GameManagerScript.opnEnergy", "0");
-        Assert.False(video.interactable);
-        Assert.False(Gm.jooshDlg.GetChild(0).GetChild(2).GetChild(4).GetChild(0).GetChild(1).GetComponent<Button>().interactable);
-        Assert.InRange(long.Parse(PlayerPrefs.GetString("EFzmUnL")) - Now, 36000000 - 2000, 36000000);
-    }
-
-    [Fact]
     public void AnAngryFamilyIsCalmedWithADrinkBeforeTheDayStarts()
     {
-        Hub(5, 600, mood: 3, drinks: 1);
+        // No flowers left, but free ones from a challenge's gift.
+        PlayerPrefs.SetInt("CheeEnGlFre", 1);
+        Hub(0, 600, mood: 3, drinks: 1);
         Player.Call("GameManagerScript.OpnKmk");
         Player.Call("GameManagerScript.PlyKmk");
         var joosh = Gm.jooshDlg;
@@ -111,7 +97,8 @@ public class ShopDialogsTests : GameTest
         Assert.False(joosh.gameObject.activeSelf);
         Assert.Contains("Famil_norm", Gm.FamilCurrnt.GetComponent<Animator>().triggers);
         Player.Call("GameManagerScript.PlyKmk");
-        Assert.Equal(4, PlayerPrefs.GetInt("DsHsEnn"));
+        Assert.True(Gm.BoostrDlg.transform.GetChild(6).gameObject.activeSelf);
+        Assert.Equal(0, PlayerPrefs.GetInt("DsHsEnn"));
     }
 
     [Fact]
@@ -146,13 +133,9 @@ public class ShopDialogsTests : GameTest
     /// <summary>The hub of season 3 with a streak challenge running (so no new one opens first).</summary>
     static void ThirdSeasonHub()
     {
-        PlayerPrefs.SetInt("GYOhpNm", 28);
-        PlayerPrefs.SetInt("VHchtLast", 9);
-        PlayerPrefs.SetInt("qWhfs", 3);
-        PlayerPrefs.SetInt("yWhlv", 3);
         PlayerPrefs.SetString("chllActv", "EmtiazTavali");
         PlayerPrefs.SetString("EmtiazTavalitimSt", "" + (Now + 40 * 3600000L));
-        Load("Scene1", 10);
+        LoadHub(3, 3);
     }
 
     [Fact]

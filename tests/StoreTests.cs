@@ -1,4 +1,3 @@
-using System;
 using System.Collections;
 using System.Linq;
 using UnityEngine;
@@ -82,7 +81,7 @@ public class StoreTests : GameTest
     public void ARewardedVideoGivesSixtyCoinsAndLocksTheVideoForTenHours()
     {
         OpenMapShop(3);
-        long now = DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond;
+        long now = Now;
         Player.Call("MenuButtonScript.inV", "0");
         Assert.Equal((650, 1), (PlayerPrefs.GetInt("lxRvClFk"), PlayerPrefs.GetInt("EFgnnCn")));
         Assert.InRange(long.Parse(PlayerPrefs.GetString("EFzmUnL")) - now, 36000000, 36001000);

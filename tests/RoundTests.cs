@@ -58,6 +58,17 @@ public class RoundTests : GameTest
         return i;
     }
 
+    // The day's six questions, each answered right.
+    void AnswerTheDayRight()
+    {
+        for (int q = 0; q < 5; q++)
+        {
+            Answer(true);
+            NextQuestion();
+        }
+        Answer(true);
+    }
+
     static int AnswersEnded => Gm.QuesGrp.GetChild(3).GetComponent<Animator>().triggers.Count(t => t == "AnsEnd");
 
     // An answer ends in showNextQuDlg's AnsEnd trigger; what the scene wires to it (the next-question
@@ -192,12 +203,7 @@ public class RoundTests : GameTest
         PlayerPrefs.SetString("EmtiazTavalitimSt", "" + (Now + 40 * 3600000L));
         StartDay();
         Assert.Equal(0, PlayerPrefs.GetInt("HllwnStrk"));
-        for (int q = 0; q < 5; q++)
-        {
-            Answer(true);
-            NextQuestion();
-        }
-        Answer(true);
+        AnswerTheDayRight();
         Player.Frames(500);
         var won = Gm.wnPr.GetChild(0).GetChild(0);
         Assert.True(won.gameObject.activeSelf);
@@ -290,12 +296,7 @@ public class RoundTests : GameTest
         PlayerPrefs.SetString("AALL_AchvMash", "3_7");
         PlayerPrefs.SetInt("CheeEnPlsCc", 1);
         StartDay();
-        for (int q = 0; q < 5; q++)
-        {
-            Answer(true);
-            NextQuestion();
-        }
-        Answer(true);
+        AnswerTheDayRight();
         Player.Frames(300);
         var won = Gm.wnPr.GetChild(0).GetChild(0);
         Assert.True(won.gameObject.activeSelf);

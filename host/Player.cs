@@ -61,10 +61,14 @@ public static class Player
         ("Badbadak", 4, true), ("GolAfsane", 4, true), ("Reqabat5v5", 3, true),
     };
 
-    /// <summary>The outfits' banners (LebasHa/&lt;id&gt;_icon), each named by the topic its power works on (Familly.getSkinsExplain).</summary>
-    public static readonly (int outfit, string topic)[] Outfits =
+    /// <summary>The outfits (LebasHa/&lt;id&gt;) with the power and its topic that Familly.getSkinsExplain describes (the plain
+    /// 200 and 300 have none), and their banners (LebasHa/&lt;id&gt;_icon), each named by that topic.</summary>
+    public static readonly (int outfit, ItemLebas.NiroType power, ItemLebas.MozuType topic)[] Outfits =
     {
-        (201, "ادبیات"), (202, "علم و تکنولوژی"), (203, "جغرافیا"), (204, "ورزش"), (301, "تاریخ"), (302, "موسیقی"),
+        (200, ItemLebas.NiroType.Empty, ItemLebas.MozuType.no_categori), (300, ItemLebas.NiroType.Empty, ItemLebas.MozuType.no_categori),
+        (201, ItemLebas.NiroType.پاسخ, ItemLebas.MozuType.ادبیات), (202, ItemLebas.NiroType.ساعت_شنی, ItemLebas.MozuType.علم_و_تکنولوژی),
+        (203, ItemLebas.NiroType.سرعت, ItemLebas.MozuType.جغرافیا), (204, ItemLebas.NiroType.آیتم_برد, ItemLebas.MozuType.ورزش),
+        (301, ItemLebas.NiroType.موشک_یک_خانه, ItemLebas.MozuType.تاریخ), (302, ItemLebas.NiroType.توالی, ItemLebas.MozuType.موسیقی),
     };
 
     static readonly Assembly[] assemblies = { typeof(Engine).Assembly, Assembly.Load("Game") };
@@ -87,14 +91,11 @@ public static class Player
         var holder = assemblies[1].GetType("ItemObjectHoldr");
         foreach (var (name, steps, routine) in Challenges)
             Engine.Assets["Challengs/" + name] = () => Prefab(holder, name, TypeNamed(name), steps, routine);
-        foreach (var (outfit, topic) in Outfits)
-            Engine.Assets["LebasHa/" + outfit + "_icon"] = () =>
-            {
-                var ad = (ScriptableObject)Activator.CreateInstance(assemblies[1].GetType("ItemAd"));
-                Set(ad, "Name", topic);
-                Set(ad, "bannr", new Sprite());
-                return ad;
-            };
+        foreach (var (outfit, power, topic) in Outfits)
+        {
+            Engine.Assets["LebasHa/" + outfit] = () => new ItemLebas { story0 = new Sprite(), niro_1 = power, mozu_1 = topic };
+            Engine.Assets["LebasHa/" + outfit + "_icon"] = () => new ItemAd { Name = topic.ToString().Replace('_', ' '), bannr = new Sprite() };
+        }
         GameServer.Start();
     }
 

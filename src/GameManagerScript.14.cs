@@ -132,5 +132,7 @@ public partial class GameManagerScript : MonoBehaviour
     {
         goalUiMng();
         ActivateChallenges();
+        // The family wears the chosen outfits, with their powers, from the first day.
+        StartCoroutine(changDay(false, false));
     }
 }

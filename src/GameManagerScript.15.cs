@@ -346,6 +346,10 @@ public partial class GameManagerScript : MonoBehaviour
             return;
         if (kmkId < 10)
         {
+            // After the choice no question waits for a help until slctQues; a tutorial step's
+            // bubble holds a question that still waits.
+            if (quesSet == 2 && !HlpDlog.activeSelf)
+                return;
             if ((hazf ? KmHzf : KmTim) <= 0)
             {
                 KmkOvrDlg.SetActive(true);
@@ -366,10 +370,6 @@ public partial class GameManagerScript : MonoBehaviour
         }
         kmkCounter++;
         PlaySound(allaudio[24]);
-        kmkHaa.GetChild(0).GetChild(0).GetChild(0).GetComponentInChildren<Text>().text = KmHzf.ToString();
-        kmkHaa.GetChild(1).GetChild(0).GetChild(0).GetComponentInChildren<Text>().text = KmTim.ToString();
-        kmkHaa.GetChild(0).GetChild(0).GetChild(1).gameObject.SetActive(KmHzf <= 0);
-        kmkHaa.GetChild(1).GetChild(0).GetChild(1).gameObject.SetActive(KmTim <= 0);
 
         if (baadi == 1)
         {
@@ -385,6 +385,11 @@ public partial class GameManagerScript : MonoBehaviour
             angosht.SetActive(false);
             quesSet = 1;
         }
+        // Written once the retry panel has put the buttons back in their places.
+        kmkHaa.GetChild(0).GetChild(0).GetChild(0).GetComponentInChildren<Text>().text = KmHzf.ToString();
+        kmkHaa.GetChild(1).GetChild(0).GetChild(0).GetComponentInChildren<Text>().text = KmTim.ToString();
+        kmkHaa.GetChild(0).GetChild(0).GetChild(1).gameObject.SetActive(KmHzf <= 0);
+        kmkHaa.GetChild(1).GetChild(0).GetChild(1).gameObject.SetActive(KmTim <= 0);
 
         if (hazf)
         {
@@ -430,6 +435,31 @@ public partial class GameManagerScript : MonoBehaviour
             changePrnt(0);
             quesSet = 1;
         }
+    }
+
+    /// <summary>
+    /// The café's hint button (QuesGrpTrtb child 6): a hint ("QqKmTrtb") shows the place of one
+    /// more answer of the question ("SrSKmtartib", which a right answer sets back to 0). With none
+    /// left, KmkOvrDlg opens as for the help items.
+    /// </summary>
+    public void UseKmTrtib()
+    {
+        if (KmTrtib <= 0)
+        {
+            KmkOvrDlg.SetActive(true);
+            KmkOvrDlg.transform.GetChild(1).gameObject.GetComponentInChildren<Text>().text = Fa.faConvert((xRvC - 10) + "");
+            return;
+        }
+        int shrch = PlayerPrefs.GetInt("SrSKmtartib");
+        if (shrch >= tartbCurrent.Split('#')[1].Split('_').Length)
+            return;
+        KmTrtib--;
+        PlayerPrefs.SetInt("QqKmTrtb", KmTrtib);
+        PlayerPrefs.SetInt("SrSKmtartib", shrch + 1);
+        QuesGrpTrtb.GetChild(6).GetChild(0).GetChild(0).GetComponentInChildren<Text>().text = "" + KmTrtib;
+        QuesGrpTrtb.GetChild(6).GetChild(0).GetChild(1).gameObject.SetActive(KmTrtib <= 0);
+        PlaySound(allaudio[24]);
+        SlctQuTartibi();
     }
 
     /// <summary>
@@ -500,37 +530,12 @@ public partial class GameManagerScript : MonoBehaviour
 
     /// <summary>
     /// Dresses Hooshang (hooshi) and Akram (akrm) in their chosen outfits and takes the outfits'
-    /// powers (enableNirooLebas, one call per character so that both may give a "پاسخ"). With
-    /// permisHoo or permisAkr that character has something new: its found items are read again
-    /// from what was saved (an offer bought in the store saves them there), and a newly found
-    /// outfit is put on, as chekChlsh and ChekChlshReapeat do for one won.
+    /// powers (enableNirooLebas, one call per character so that both may give a "پاسخ"). permisHoo
+    /// and permisAkr tell which character has something new; the rewards screens have saved it
+    /// and put on a newly found outfit already (chekChlsh, ChekChlshReapeat).
     /// </summary>
     IEnumerator changDay(bool permisHoo, bool permisAkr)
     {
-        if (permisHoo)
-        {
-            hooFnd = PlayerPrefs.GetInt("FnItHOO");
-            hooFndBef = PlayerPrefs.GetInt("FnItHOObfr");
-            hooFndMsh = PlayerPrefs.GetInt("FnHOOMsh");
-            if (PlayerPrefs.GetInt("FnHOOLeb") > hooFndLeb)
-            {
-                hooFndLeb = PlayerPrefs.GetInt("FnHOOLeb");
-                curLebasHoo = hooFndLeb;
-                PlayerPrefs.SetInt("SlctHOOLebNw", curLebasHoo);
-            }
-        }
-        if (permisAkr)
-        {
-            AkrFnd = PlayerPrefs.GetInt("FnItAKR");
-            AkrFndBef = PlayerPrefs.GetInt("FnItAKRbfr");
-            AkrFndJahz = PlayerPrefs.GetInt("FnAKRJah");
-            if (PlayerPrefs.GetInt("FnAKRLeb") > AkrFndLeb)
-            {
-                AkrFndLeb = PlayerPrefs.GetInt("FnAKRLeb");
-                curLebasAkr = AkrFndLeb;
-                PlayerPrefs.SetInt("SlctAKRLebNw", curLebasAkr);
-            }
-        }
         niro_ComboTavali = niro_ComboTim = niro_QuAns1 = niro_QuAns2 = niro_QuTim = niro_saatSheni = niro_ItmToCoin = niro_moshk_1 = "";
         enableNirooLebas(pooshidan(hooshi, curLebasHoo));
         enableNirooLebas(pooshidan(akrm, curLebasAkr));

@@ -46,6 +46,8 @@ public partial class GameManagerScript : MonoBehaviour
             int indx = (PlayerPrefs.GetInt("DvvLvtartib", 0) + 1) / 5 - 1;
 
             string[] items = { "ZBvBshrbb+1", "QqKmTrtb+1_TUKmOn+1", "DsHsEnn+3_takhfff+1", "kmk", "DsHsEnn+2" };
+            // The counters' starting values, as load0 reads them.
+            Dictionary<string, int> przDflt = new Dictionary<string, int> { { "ZBvBshrbb", 1 }, { "DsHsEnn", 13 }, { "QqKmTrtb", 1 }, { "PpKmHzz", 3 }, { "GgKmTmm", 3 }, { "TUKmOn", 4 }, { "NTKmTw", 3 } };
             // This is the fractional part of indx/5. Scaled by 10 and halved, it picks one of the
             // five entries in items. For indx 5 the fraction is 0, which gives items[0].
             float itPer = (float)indx / 5 - indx / 5;
@@ -85,10 +87,9 @@ public partial class GameManagerScript : MonoBehaviour
                 QuesGrpTrtb.GetChild(8).GetChild(0).GetChild(0).GetChild(3).GetChild(1).GetChild(0).GetComponent<Image>().sprite = QuesGrpTrtb.GetChild(8).GetChild(0).GetChild(0).GetChild(3).GetChild(4).Find(prz2.Split('+')[0]).GetComponent<Image>().sprite;
                 QuesGrpTrtb.GetChild(8).GetChild(0).GetChild(0).GetChild(3).GetChild(1).GetChild(1).GetComponent<Text>().text = "+" + prz2.Split('+')[1];
 
-                // GetInt returns 0 for a key never set, so the first prize of a kind starts from
-                // 0.
-                PlayerPrefs.SetInt(prz1.Split('+')[0], PlayerPrefs.GetInt(prz1.Split('+')[0]) + int.Parse(prz1.Split('+')[1]));
-                PlayerPrefs.SetInt(prz2.Split('+')[0], PlayerPrefs.GetInt(prz2.Split('+')[0]) + int.Parse(prz2.Split('+')[1]));
+                // A key never set starts from load0's default.
+                PlayerPrefs.SetInt(prz1.Split('+')[0], PlayerPrefs.GetInt(prz1.Split('+')[0], przDflt.GetValueOrDefault(prz1.Split('+')[0])) + int.Parse(prz1.Split('+')[1]));
+                PlayerPrefs.SetInt(prz2.Split('+')[0], PlayerPrefs.GetInt(prz2.Split('+')[0], przDflt.GetValueOrDefault(prz2.Split('+')[0])) + int.Parse(prz2.Split('+')[1]));
 
                 if (prz1.Split('+')[0] == "takhfff" || prz2.Split('+')[0] == "takhfff")
                 {
@@ -105,7 +106,7 @@ public partial class GameManagerScript : MonoBehaviour
                 QuesGrpTrtb.GetChild(8).GetChild(0).GetChild(0).GetChild(3).GetChild(2).GetChild(0).GetComponent<Image>().sprite = QuesGrpTrtb.GetChild(8).GetChild(0).GetChild(0).GetChild(3).GetChild(4).Find(prz1.Split('+')[0]).GetComponent<Image>().sprite;
                 QuesGrpTrtb.GetChild(8).GetChild(0).GetChild(0).GetChild(3).GetChild(2).GetChild(1).GetComponent<Text>().text = "+" + prz1.Split('+')[1];
 
-                PlayerPrefs.SetInt(prz1.Split('+')[0], PlayerPrefs.GetInt(prz1.Split('+')[0]) + int.Parse(prz1.Split('+')[1]));
+                PlayerPrefs.SetInt(prz1.Split('+')[0], PlayerPrefs.GetInt(prz1.Split('+')[0], przDflt.GetValueOrDefault(prz1.Split('+')[0])) + int.Parse(prz1.Split('+')[1]));
 
                 if (prz1.Split('+')[0] == "takhfff")
                 {
@@ -114,13 +115,13 @@ public partial class GameManagerScript : MonoBehaviour
             }
 
             // Reload the cached counters so the fields match the prizes just added to PlayerPrefs.
-            shrbaat = PlayerPrefs.GetInt("ZBvBshrbb");
-            enrg = PlayerPrefs.GetInt("DsHsEnn");
-            KmTrtib = PlayerPrefs.GetInt("QqKmTrtb");
-            KmHzf = PlayerPrefs.GetInt("PpKmHzz");
-            KmTim = PlayerPrefs.GetInt("GgKmTmm");
-            itKm1 = PlayerPrefs.GetInt("TUKmOn");
-            itKm2 = PlayerPrefs.GetInt("NTKmTw");
+            shrbaat = PlayerPrefs.GetInt("ZBvBshrbb", 1);
+            enrg = PlayerPrefs.GetInt("DsHsEnn", 13);
+            KmTrtib = PlayerPrefs.GetInt("QqKmTrtb", 1);
+            KmHzf = PlayerPrefs.GetInt("PpKmHzz", 3);
+            KmTim = PlayerPrefs.GetInt("GgKmTmm", 3);
+            itKm1 = PlayerPrefs.GetInt("TUKmOn", 4);
+            itKm2 = PlayerPrefs.GetInt("NTKmTw", 3);
             itKm3 = PlayerPrefs.GetInt("HsKmThre");
         }
 

@@ -60,7 +60,8 @@ public class CafeTests : GameTest
         Drag(order);
         Assert.Equal((0, 5, 0), (PlayerPrefs.GetInt("DvvDRJtartib"), PlayerPrefs.GetInt("DvvLvtartib"), PlayerPrefs.GetInt("DvvNmtartib")));
         Assert.Equal("", PlayerPrefs.GetString("YWYalltartib"));
-        Assert.Equal((1, 1), (PlayerPrefs.GetInt("ZBvBshrbb"), PlayerPrefs.GetInt("DsHsEnn") - 5));
+        // The drink a fresh player starts with is kept.
+        Assert.Equal((2, 1), (PlayerPrefs.GetInt("ZBvBshrbb"), PlayerPrefs.GetInt("DsHsEnn") - 5));
         Assert.Equal("+1", Gm.QuesGrpTrtb.GetChild(8).GetChild(0).GetChild(0).GetChild(3).GetChild(0).GetChild(1).GetComponent<Text>().text);
         Player.Frames(500);
         Assert.Contains("AbMive", Gm.akrm.GetComponent<Animator>().triggers);
@@ -69,6 +70,9 @@ public class CafeTests : GameTest
         Player.Frames(60);
         Assert.False(Gm.QuesGrpTrtb.gameObject.activeSelf);
         Assert.True(Gm.GoalGrp.gameObject.activeSelf);
+        Player.Call("GameManagerScript.OpnKmk");
+        var boosters = Gm.BoostrDlg.transform.GetChild(0).GetChild(2);
+        Assert.Equal(("4", "3"), (Text(boosters.GetChild(0).GetChild(0)), Text(boosters.GetChild(1).GetChild(0))));
     }
 
     [Fact]
@@ -84,6 +88,14 @@ public class CafeTests : GameTest
         var saved = PlayerPrefs.GetString("YWYalltartib").Split('#');
         Assert.Equal("اطلاعات عمومی", saved[2]);
         var order = saved[1].Split('_');
+        // The one hint a fresh player has shows where the first item goes; with none left the helps' dialog opens.
+        Player.Call("GameManagerScript.UseKmTrtib");
+        var shown = Enumerable.Range(0, order.Length).Select(Circles.GetChild).Where(c => c.GetChild(2).gameObject.activeSelf).ToList();
+        Assert.Equal((order[0], "1"), (Assert.Single(shown).GetChild(1).GetComponent<Text>().text, Text(shown[0].GetChild(2))));
+        Assert.Equal(0, PlayerPrefs.GetInt("QqKmTrtb", 1));
+        Player.Call("GameManagerScript.UseKmTrtib");
+        Assert.True(Gm.KmkOvrDlg.activeSelf);
+        Assert.Equal(1, PlayerPrefs.GetInt("SrSKmtartib"));
         Assert.Equal(1, Player.Call("GameManagerScript.checkTartibValid", string.Join("_", order.Take(order.Length - 1))));
         Assert.Equal((0, 5), (PlayerPrefs.GetInt("DvvDRJtartib"), PlayerPrefs.GetInt("DvvNmtartib")));
 

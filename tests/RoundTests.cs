@@ -191,6 +191,37 @@ public class RoundTests : GameTest
         Assert.Equal(15f, Gm.TmSlid.value);
         Assert.Equal(2, PlayerPrefs.GetInt("GgKmTmm"));
         Assert.Equal("2", Text(Gm.kmkHaa.GetChild(1).GetChild(0).GetChild(0)));
+
+        // A wrong choice offers a removal on the retry panel; each label stays on its own button.
+        Answer(true);
+        NextQuestion();
+        Answer(false);
+        Assert.True(Gm.kmkHaa.GetChild(4).gameObject.activeSelf);
+        Player.Call("GameManagerScript.UseKmIt", "0");
+        Assert.Equal(("1", "2"), (Text(Gm.kmkHaa.GetChild(0).GetChild(0).GetChild(0)), Text(Gm.kmkHaa.GetChild(1).GetChild(0).GetChild(0))));
+        // Once answered, a help spends nothing.
+        Answer(true);
+        Player.Call("GameManagerScript.UseKmIt", "1");
+        Assert.Equal(2, PlayerPrefs.GetInt("GgKmTmm"));
+    }
+
+    [Fact]
+    public void AnOutfitsPowerScoresOneMoreInItsTopic()
+    {
+        Day(1, 3);
+        PlayerPrefs.SetInt("SlctHOOLebNw", 201);
+        // The topics chosen before: ادبیات, then اطلاعات عمومی.
+        PlayerPrefs.SetString("SttMozSW", "KBC");
+        Load("Scene1");
+        Player.Call("GameManagerScript.OpnKmk");
+        Player.Call("GameManagerScript.PlyKmk");
+        Player.Frames(300);
+        Tap(Gm.QuesGrp.GetChild(8).GetChild(0).GetChild(7));
+        Assert.Equal("ادبیات", Shown.daste);
+        Answer(true);
+        NextQuestion();
+        // 10 for the answer, 1 of the outfit, 3 for speed.
+        Assert.Equal("14/65", Gm.goalGr.GetChild(1).GetComponent<Text>().text);
     }
 
     [Fact]
@@ -358,6 +389,7 @@ public class RoundTests : GameTest
         Player.Call("GameManagerScript.PlyKmk");
         Player.Call("GameManagerScript.SlctMozu", "0");
         Player.Frames(130);
+        Tap(Gm.QuesGrp.GetChild(8).GetChild(0).GetChild(7));
         Assert.Equal("1", Gm.QuesGrp.GetChild(2).GetChild(4).GetChild(2).GetChild(2).GetComponent<Text>().text);
         Assert.False(PlayerPrefs.HasKey("TUKmOn"));
 

@@ -29,6 +29,7 @@ public static class Player
         ("Amngr", "Adlist", 6, false),
         ("Scene1", "QuesGrp/2/1", 25, true),
         ("Scene1", "ItmGrp/2/0/1", 8, true), ("Scene1", "ItmGrp/2/1/1", 24, true), ("Scene1", "ItmGrp/1/4", 12, false),
+        ("Scene1", "QuesGrp/8", 1, false),
     };
 
     /// <summary>Objects a scene holds hidden until its scripts show them (dialogs), by root name and path.</summary>
@@ -51,6 +52,12 @@ public static class Player
         ("Scene1", "cnvs/QuesGrpTrtb", 1, null, new string[0], "GameManagerScript.QuesGrpTrtb"),
         ("Scene1", "cnvs/QuesGrpTrtb/2", 1, null, new string[0], "GraphicRaycasterScript.AnsParnt"),
         ("Scene1", "cnvs/QuesGrpTrtb/2/*", 6, "AnsBtn", new[] { "Image", "AnsVijegi", "1/Text" }, null),
+    };
+
+    /// <summary>The timed gifts' panels in the game scene, each holding a GiftTimeUpdate with the key of its gift's end time.</summary>
+    public static readonly (string path, string key)[] GiftTimers =
+    {
+        ("BoostrDlg/4", "SstimttGll"), ("BoostrDlg/0/2/0/3", "SstimttShns"), ("BoostrDlg/0/2/1/3", "SstimttSppr"), ("jooshDlg/0/2/6", "SstimttShhrr"),
     };
 
     /// <summary>The challenge prefabs the game scene loads as Challengs/&lt;Name&gt;: an object holding that script, with
@@ -144,6 +151,9 @@ public static class Player
                 }
                 if (field != null) Set(made.Select(m => m.GetComponent(TypeNamed(field.Split('.')[0]))).First(c => c), field.Split('.')[1], g.transform);
             }
+        if (scene == "Scene1")
+            foreach (var (path, key) in GiftTimers)
+                Set(Engine.Place<GiftTimeUpdate>(Path(path)), "endtime_keyPref", key);
         foreach (var (_, path) in Hidden.Where(h => h.scene == scene))
             Path(path).SetActive(false);
         foreach (var g in made) g.SetActive(true);
@@ -199,10 +209,10 @@ public static class Player
         return System.Convert.ChangeType(s, t, CultureInfo.InvariantCulture);
     }
 
-    /// <summary>The texts shown by active objects, in hierarchy order.</summary>
+    /// <summary>The texts (UI texts and text meshes) shown by active objects, in hierarchy order.</summary>
     public static List<string> ScreenTexts() =>
-        UnityEngine.Object.FindObjectsOfType<UnityEngine.UI.Text>().Where(x => x.isActiveAndEnabled && !string.IsNullOrEmpty(x.text))
-            .Select(x => x.transform.name + ": " + x.text).ToList();
+        UnityEngine.Object.FindObjectsOfType<Component>().Select(c => (c.transform.name, text: c is UnityEngine.UI.Text x && x.isActiveAndEnabled ? x.text : (c as TextMesh)?.text))
+            .Where(x => !string.IsNullOrEmpty(x.text)).Select(x => x.name + ": " + x.text).ToList();
 
     /// <summary>Runs one command line; false when the player should stop.</summary>
     public static bool Run(string line)
@@ -219,6 +229,7 @@ public static class Player
                 case "key": Input.Press(Enum.Parse<KeyCode>(w[1])); Engine.Frame(); break;
                 case "release": Input.Release(Enum.Parse<KeyCode>(w[1])); Engine.Frame(); break;
                 case "mouse": Input.mousePosition = new Vector3(float.Parse(w[1], CultureInfo.InvariantCulture), float.Parse(w[2], CultureInfo.InvariantCulture)); break;
+                case "select": Path(w[1]).GetComponent<UnityEngine.UI.Dropdown>().value = int.Parse(w[2]); break;
                 case "type": Path(w[1]).GetComponent<UnityEngine.UI.InputField>().text = string.Join(" ", w.Skip(2)); break;
                 case "click": Path(w[1]).GetComponent<UnityEngine.UI.Button>().onClick.Invoke(); break;
                 case "pause": Engine.Broadcast("OnApplicationPause", true); break;
@@ -232,7 +243,7 @@ public static class Player
                 case "scene": Console.WriteLine(SceneManager.GetActiveScene().name); break;
                 case "load": SceneManager.Load(w[1]); break;
                 case "quit": return false;
-                default: Console.WriteLine("commands: frames N | seconds S | call Script.method args… | key Escape | release Mouse0 | mouse X Y | type @Root/0 text | click @Root/0 | pause | resume | screen | show @Root/0/1 | prefs | scene | load Name | quit"); break;
+                default: Console.WriteLine("commands: frames N | seconds S | call Script.method args… | key Escape | release Mouse0 | mouse X Y | select @Root/0 N | type @Root/0 text | click @Root/0 | pause | resume | screen | show @Root/0/1 | prefs | scene | load Name | quit"); break;
             }
         }
         catch (Exception ex) { Console.WriteLine("error: " + (ex is TargetInvocationException t ? t.InnerException : ex)); }

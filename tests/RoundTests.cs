@@ -206,6 +206,27 @@ public class RoundTests : GameTest
     }
 
     [Fact]
+    public void BadbadaksGiftsReachTheDayAFreeRemovalMoreTimeAndASpareChance()
+    {
+        // Badbadak on its last step after three won days in a row.
+        Day(2, 3);
+        PlayerPrefs.SetString("chllActv", "Badbadak");
+        PlayerPrefs.SetInt("BadbadakStp", 3);
+        PlayerPrefs.SetInt("BadbadakBfrStp", 3);
+        PlayerPrefs.SetString("BadbadaktimSt", "" + (Now + 40 * 3600000L));
+        PlayerPrefs.SetInt("HllwnStrk", 3);
+        StartDay();
+        Player.Frames(250);
+        Assert.Equal(2, Enumerable.Range(0, 4).Count(i => !Choices.GetChild(i).GetComponent<Button>().interactable));
+        Assert.False(PlayerPrefs.HasKey("PpKmHzz"));
+        Assert.Equal("1", Gm.QuesGrp.GetChild(2).GetChild(4).GetChild(2).GetChild(2).GetComponent<Text>().text);
+        // Every question of the day has 2 s more.
+        Answer(true);
+        NextQuestion();
+        Assert.Equal(14f, Gm.TmSlid.maxValue);
+    }
+
+    [Fact]
     public void AnOutfitsPowerScoresOneMoreInItsTopic()
     {
         Day(1, 3);

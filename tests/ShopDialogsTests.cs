@@ -49,6 +49,20 @@ public class ShopDialogsTests : GameTest
     }
 
     [Fact]
+    public void TheFreeFlowersPanelCountsDownAndIsTurnedOffAtItsEnd()
+    {
+        Hub(0, 600);
+        PlayerPrefs.SetString("SstimttGll", "" + (Now + 2500));
+        Player.Call("GameManagerScript.OpnKmk");
+        var panel = Gm.BoostrDlg.transform.GetChild(4);
+        Player.Frames(1);
+        Assert.Matches("^" + Fa.faConvert("ثانیه") + "[12]" + Fa.faConvert("دقیقه ") + "0$", Text(panel));
+        Player.Seconds(3);
+        Assert.False(panel.gameObject.activeSelf);
+        Assert.True(Gm.BoostrDlg.transform.GetChild(2).gameObject.activeSelf);
+    }
+
+    [Fact]
     public void FlowersCostSixHundredShownCoinsAndAFullBunchCannotBeBought()
     {
         Hub(3, 609);

@@ -13,16 +13,12 @@ namespace UnityEngine
         public Vector2 pivot { get; } = new Vector2(50, 50);
     }
 
-    public class Texture : Object
-    {
-        public int width { get; protected set; }
-        public int height { get; protected set; }
-    }
+    public class Texture : Object { }
 
     public class Texture2D : Texture
     {
         Texture2D() { }
-        public Texture2D(int width, int height) { this.width = width; this.height = height; }
+        public Texture2D(int width, int height) { }
     }
 
     public class Shader : Object
@@ -49,19 +45,15 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public float volume = 1;
-        public bool isPlaying { get; private set; }
         public readonly List<AudioClip> played = new List<AudioClip>();
         public void Play()
         {
             if (!isActiveAndEnabled || clip == null) return;
             played.Add(clip);
-            isPlaying = true;
         }
         public void PlayOneShot(AudioClip clip) => PlayOneShot(clip, 1);
         public void PlayOneShot(AudioClip clip, float volumeScale) { if (isActiveAndEnabled && clip != null) played.Add(clip); }
-        public void Stop() => isPlaying = false;
-        public void Pause() => isPlaying = false;
+        public void Pause() { }
     }
 
     public struct AnimatorStateInfo
@@ -76,11 +68,9 @@ namespace UnityEngine
     public class Animator : Behaviour
     {
         public readonly List<string> triggers = new List<string>();
-        /// <summary>Triggers set and not yet reset.</summary>
-        public readonly HashSet<string> pendingTriggers = new HashSet<string>();
         public static int StringToHash(string name) { int h = 17; foreach (char c in name) h = unchecked(h * 31 + c); return h; }
-        public void SetTrigger(string name) { triggers.Add(name); pendingTriggers.Add(name); }
-        public void ResetTrigger(string name) => pendingTriggers.Remove(name);
+        public void SetTrigger(string name) => triggers.Add(name);
+        public void ResetTrigger(string name) { }
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => default;
     }
 

@@ -25,10 +25,8 @@ namespace UnityEngine
         public static implicit operator bool(Object o) => !Dead(o);
 
         public static void Destroy(Object o) { if (!Dead(o)) Engine.Later(() => Engine.DestroyNow(o)); }
-        public static void Destroy(Object o, float t) { if (!Dead(o)) Engine.At(Time.time + t, () => Engine.DestroyNow(o)); }
 
         public static T Instantiate<T>(T original) where T : Object => (T)Engine.Clone(original, null);
-        public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Engine.Clone(original, parent);
         public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
         public static T[] FindObjectsOfType<T>() where T : Object =>
             Engine.SceneObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<T>().ToArray();
@@ -36,10 +34,7 @@ namespace UnityEngine
             Engine.SceneObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.components).FirstOrDefault(c => t.IsInstanceOfType(c));
     }
 
-    public class ScriptableObject : Object
-    {
-        public static T CreateInstance<T>() where T : ScriptableObject => (T)Engine.Blank(typeof(T), "");
-    }
+    public class ScriptableObject : Object { }
 
     public partial class GameObject : Object
     {
@@ -48,7 +43,6 @@ namespace UnityEngine
         public string tag = "Untagged";
         public int layer;
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name) : this(name, true) { }
         internal GameObject(string name, bool inScene)
         {
@@ -59,7 +53,6 @@ namespace UnityEngine
             components.Add(t);
             if (inScene) Engine.roots.Add(this);
         }
-        public GameObject(string name, params Type[] types) : this(name) { foreach (var t in types) AddComponent(t); }
 
         public Transform transform => (Transform)components[0];
         public GameObject gameObject => this;
@@ -110,9 +103,7 @@ namespace UnityEngine
         public GameObject gameObject => go;
         public Transform transform => go.transform;
         public override string name { get => go == null ? base.name : go.name; set { if (go == null) base.name = value; else go.name = value; } }
-        public string tag { get => go.tag; set => go.tag = value; }
         public T GetComponent<T>() => go.GetComponent<T>();
-        public Component GetComponent(Type t) => go.GetComponent(t);
         public T GetComponentInChildren<T>() => transform.FindInChildren<T>();
     }
 
@@ -576,5 +567,5 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }
     [AttributeUsage(AttributeTargets.Field)] public sealed class HeaderAttribute : Attribute { public HeaderAttribute(string h) { } }
     [AttributeUsage(AttributeTargets.Class)] public sealed class ExecuteInEditMode : Attribute { }
-    [AttributeUsage(AttributeTargets.Class)] public sealed class CreateAssetMenuAttribute : Attribute { public string fileName, menuName; public int order; }
+    [AttributeUsage(AttributeTargets.Class)] public sealed class CreateAssetMenuAttribute : Attribute { public string fileName, menuName; }
 }

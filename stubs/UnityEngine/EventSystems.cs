@@ -3,21 +3,15 @@ namespace UnityEngine.EventSystems
 {
     public class EventSystem : Behaviour { }
 
-    public class BaseEventData
-    {
-        public BaseEventData(EventSystem eventSystem) { }
-    }
-
-    public class PointerEventData : BaseEventData
+    public class PointerEventData
     {
         /// <summary>Screen position of the pointer, in pixels.</summary>
         public Vector2 position;
-        public PointerEventData(EventSystem eventSystem) : base(eventSystem) { }
+        public PointerEventData(EventSystem eventSystem) { }
     }
 
     public struct RaycastResult
     {
         public GameObject gameObject;
-        public int depth;
     }
 }

@@ -101,7 +101,7 @@ namespace UnityEngine.UI
             var hits = transform.Walk().Where(t => t.gameObject.activeInHierarchy)
                 .Select(t => t.gameObject.components.OfType<Graphic>().FirstOrDefault())
                 .Where(g => g != null && g.enabled && g.raycastTarget && g.Contains(eventData.position)).Reverse().ToList();
-            for (int i = 0; i < hits.Count; i++) resultAppendList.Add(new RaycastResult { gameObject = hits[i].gameObject, depth = hits.Count - 1 - i });
+            foreach (var g in hits) resultAppendList.Add(new RaycastResult { gameObject = g.gameObject });
         }
     }
 }

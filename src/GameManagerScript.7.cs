@@ -605,7 +605,7 @@ public partial class GameManagerScript : MonoBehaviour
 
     }
     /// <summary>
-    /// EnterExitPause selects the action. 1 plays the event music and 0 plays the normal music,
+    /// volumee selects the action. 1 plays the event music and 0 plays the normal music,
     /// both only when sound is 0. 2 pauses. 3 plays the event clip and 4 plays
     /// allaudio[oneShotAudioId], both through PlaySound.
     /// </summary>

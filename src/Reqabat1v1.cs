@@ -337,7 +337,7 @@ public class Reqabat1v1 : Challengs
     /// </summary>
     public override (bool enablePermission_parnt, bool enableIcon) ChallengePermission(string gameTyp, string mozuatLevel, int situation)
     {
-        return (Enter: true, chngPageU: false);
+        return (true, false);
     }
 
     /// <summary>

@@ -33,10 +33,6 @@ namespace CafeBazaar.Billing
 
     public static class BazaarBilling
     {
-        // Test-only: the next Purchase or Subscribe pays (and is consumed by it). Nothing else sets it.
-        public static bool PayNext;
-        static readonly List<PurchaseInfo> owned = new List<PurchaseInfo>();
-
         public static bool IsInited { get; private set; }
 
         public static void Init(Action<Response<bool>> callback)
@@ -46,32 +42,26 @@ namespace CafeBazaar.Billing
             callback(new Response<bool> { Successful = true, Body = true });
         }
 
-        public static void Purchase(string sku, string payload, Action<Response<PurchaseInfo>> callback) => Buy(sku, ProductType.Consumable, callback);
+        public static void Purchase(string sku, string payload, Action<Response<PurchaseInfo>> callback) => NotPaid(sku, callback);
 
-        public static void Subscribe(string sku, string payload, Action<Response<PurchaseInfo>> callback) => Buy(sku, ProductType.Subs, callback);
+        public static void Subscribe(string sku, string payload, Action<Response<PurchaseInfo>> callback) => NotPaid(sku, callback);
 
-        static void Buy(string sku, ProductType type, Action<Response<PurchaseInfo>> callback)
+        static void NotPaid(string sku, Action<Response<PurchaseInfo>> callback)
         {
-            bool paid = PayNext;
-            PayNext = false;
-            Console.WriteLine("[billing] bazaar purchase " + sku + ": " + (paid ? "paid" : "not paid"));
-            var purchase = paid ? new PurchaseInfo { ProductId = sku, ProductType = type } : null;
-            if (paid) owned.Add(purchase);
-            callback(new Response<PurchaseInfo> { Successful = paid, Body = purchase });
+            Console.WriteLine("[billing] bazaar purchase " + sku + ": not paid");
+            callback(new Response<PurchaseInfo> { Successful = false });
         }
 
         public static void Consume(string sku, Action<Response<PurchaseInfo>> callback)
         {
-            var purchase = owned.FirstOrDefault(p => p.ProductId == sku);
-            owned.Remove(purchase);
-            Console.WriteLine("[billing] bazaar consume " + sku + ": " + (purchase != null ? "consumed" : "not owned"));
-            callback(new Response<PurchaseInfo> { Successful = purchase != null, Body = purchase });
+            Console.WriteLine("[billing] bazaar consume " + sku + ": not owned");
+            callback(new Response<PurchaseInfo> { Successful = false });
         }
 
         public static void GetInventory(string[] skus, Action<Response<Inventory>> callback)
         {
-            Console.WriteLine("[billing] bazaar inventory: " + owned.Count + " owned");
-            callback(new Response<Inventory> { Successful = true, Body = new Inventory { Purchases = owned.ToList(), Products = Products(skus) } });
+            Console.WriteLine("[billing] bazaar inventory: 0 owned");
+            callback(new Response<Inventory> { Successful = true, Body = new Inventory { Purchases = new List<PurchaseInfo>(), Products = Products(skus) } });
         }
 
         public static void GetSkuDetails(string[] skus, Action<Response<List<ProductInfo>>> callback)
@@ -82,8 +72,8 @@ namespace CafeBazaar.Billing
 
         public static void GetPurchases(Action<Response<List<PurchaseInfo>>> callback)
         {
-            Console.WriteLine("[billing] bazaar purchases: " + owned.Count + " owned");
-            callback(new Response<List<PurchaseInfo>> { Successful = true, Body = owned.ToList() });
+            Console.WriteLine("[billing] bazaar purchases: 0 owned");
+            callback(new Response<List<PurchaseInfo>> { Successful = true, Body = new List<PurchaseInfo>() });
         }
 
         // The store holds no texts for the products here.

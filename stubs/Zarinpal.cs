@@ -26,7 +26,6 @@ namespace ZarinpalIAB
         // Test-only: the next payment request pays (and is consumed by it). Nothing else sets it.
         public static bool PayNext;
         static int nextAuthority;
-        static readonly HashSet<string> paid = new HashSet<string>();
 
         #pragma warning disable CS0067 // the scripts subscribe to every event; the stand-in never raises some
         public static event Action StoreInitialized;
@@ -62,17 +61,13 @@ namespace ZarinpalIAB
                 PurchaseFailed?.Invoke("payment not completed");
                 return;
             }
-            var authority = "A" + (++nextAuthority).ToString("D8");
-            paid.Add(authority);
-            PurchaseSucceed?.Invoke(new PurchaseZrinPal { Authority = authority, ProductID = productID });
+            PurchaseSucceed?.Invoke(new PurchaseZrinPal { Authority = "A" + (++nextAuthority).ToString("D8"), ProductID = productID });
         }
 
         public static void VerifyPayment(string productID, string authority)
         {
-            bool ok = paid.Contains(authority);
-            Console.WriteLine("[billing] zarinpal verify " + productID + " authority=" + authority + ": " + (ok ? "verified" : "not paid"));
-            if (ok) PaymentVerificationSucceed?.Invoke(new VerifyPayment());
-            else PaymentVerificationFailed?.Invoke("payment not found");
+            Console.WriteLine("[billing] zarinpal verify " + productID + " authority=" + authority + ": not paid");
+            PaymentVerificationFailed?.Invoke("payment not found");
         }
 
         public static void QuerySkuDetails()

@@ -51,7 +51,7 @@ public static class Player
     {
         ("Scene1", "cnvs/QuesGrpTrtb", 1, null, new string[0], "GameManagerScript.QuesGrpTrtb"),
         ("Scene1", "cnvs/QuesGrpTrtb/2", 1, null, new string[0], "GraphicRaycasterScript.AnsParnt"),
-        ("Scene1", "cnvs/QuesGrpTrtb/2/*", 6, "AnsBtn", new[] { "Image", "AnsVijegi", "1/Text" }, null),
+        ("Scene1", "cnvs/QuesGrpTrtb/2/*", 6, "AnsBtn", new[] { "Image", "AnsVijegi", "1/Text", "2/Text" }, null),
     };
 
     /// <summary>The timed gifts' panels in the game scene, each holding a GiftTimeUpdate with the key of its gift's end time.</summary>

@@ -85,6 +85,7 @@ public class CafeTests : GameTest
 
         Hub();
         Player.Call("GameManagerScript.inBrdTartib");
+        Player.Frames(30);
         var saved = PlayerPrefs.GetString("YWYalltartib").Split('#');
         Assert.Equal("اطلاعات عمومی", saved[2]);
         var order = saved[1].Split('_');
@@ -99,7 +100,7 @@ public class CafeTests : GameTest
         Assert.Equal(1, Player.Call("GameManagerScript.checkTartibValid", string.Join("_", order.Take(order.Length - 1))));
         Assert.Equal((0, 5), (PlayerPrefs.GetInt("DvvDRJtartib"), PlayerPrefs.GetInt("DvvNmtartib")));
 
-        Assert.Equal(3, Player.Call("GameManagerScript.checkTartibValid", saved[1]));
+        Drag(order);
         Assert.Equal((1, 1, 0), (PlayerPrefs.GetInt("DvvDRJtartib"), PlayerPrefs.GetInt("DvvLvtartib"), PlayerPrefs.GetInt("DvvNmtartib")));
         Assert.Equal((0, 5), (PlayerPrefs.GetInt("ZBvBshrbb"), PlayerPrefs.GetInt("DsHsEnn")));
         Assert.True(Gm.QuesGrpTrtb.GetChild(8).GetChild(0).GetChild(0).GetChild(1).gameObject.activeSelf);

@@ -343,7 +343,7 @@ public class Challengs : MonoBehaviour
     {
         string nameTmp = EventDlg.GetChild(0).GetChild(1).GetChild(0).GetChild(0).GetComponent<InputField>().text.Trim();
 
-        if (!string.IsNullOrEmpty(nameTmp))
+        if (!string.IsNullOrEmpty(nameTmp.Replace("_", "")))
         {
             // Limit applies after trimming, so names of 1 to 10 characters pass.
             if (nameTmp.Length > 10)
@@ -370,7 +370,7 @@ public class Challengs : MonoBehaviour
                 return;
             }
             // Underscores are stripped because names are likely joined with '_'; a name of only
-            // underscores is then stored empty.
+            // underscores counts as empty above.
             myName = nameTmp.Replace("_", "");
 
             PlayerPrefs.SetString(keyBase + "nmeMyy", myName);

@@ -266,6 +266,9 @@ public class EmtiazTavali : Challengs
             // example, 35 points against a target of 30 leaves 5 toward the 40-point second stage.
             itemCount -= needstepItem;
             PlayerPrefs.SetInt(keyBase + "Scorrr", itemCount);
+            // The score announced drops with it, so the next gain shows its "+N" popup.
+            itemCountBfr = itemCount;
+            PlayerPrefs.SetInt(keyBase + "Scorrr_Bfr", itemCountBfr);
 
             EventDlg.GetChild(0).GetChild(0).GetComponent<Animator>().SetTrigger("win");
 

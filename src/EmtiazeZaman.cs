@@ -254,6 +254,8 @@ public class EmtiazZaman : Challengs
             // dropped. For example, 12 points against 10 needed starts the next step at 0.
             itemCount = 0;
             PlayerPrefs.SetInt(keyBase + "Scorrr", itemCount);
+            itemCountBfr = itemCount;
+            PlayerPrefs.SetInt(keyBase + "Scorrr_Bfr", itemCountBfr);
             EventDlg.GetChild(0).GetChild(0).GetComponent<Animator>().SetTrigger("win");
             // step must be saved after PlusStep, because PlusStep changes it.
             PlusStep(true);

@@ -324,7 +324,6 @@ public partial class GameManagerScript : MonoBehaviour
         }
         else if (hlpNm == 6)
         {
-            showHlp(hlpNm, true, frstGr.position, "عمو کم حوصله هست و فقط تعداد محدودی سوال میپرسه", true, true, new Vector2(frstGr.position.x - 0.5f, frstGr.position.y), 0f, "FlashMv");
             if (lvl == 4)
             {
                 showHlp(hlpNm, true, frstGr.position, "عمو کم حوصله هست و فقط تعداد محدودی سوال میپرسه", true, true, new Vector2(frstGr.position.x - 0.5f, frstGr.position.y), 0f, "FlashMv");

@@ -219,9 +219,7 @@ public partial class GameManagerScript : MonoBehaviour
                         // call. Entries are processed from last to first.
                         if (numbreAmuntPart.Contains("m")) { constTime = 60000; GiftEvnt.GetChild(2).GetChild(i).GetChild(0).GetChild(1).GetComponent<Text>().text = "دقیقه"; }
                         else { constTime = 3600000; GiftEvnt.GetChild(2).GetChild(i).GetChild(0).GetChild(1).GetComponent<Text>().text = "ساعت"; }
-                        // The unit is trimmed only inside this dialog branch. The timed grants
-                        // below need a plain number, so with shwDialog false a timed amount must
-                        // arrive without its unit.
+                        // The timed grants below need a plain number, so the unit is trimmed.
                         numbreAmuntPart = numbreAmuntPart.Remove(numbreAmuntPart.Length - 1);
 
                     }
@@ -236,6 +234,12 @@ public partial class GameManagerScript : MonoBehaviour
                             GiftEvnt.GetChild(2).GetChild(i).GetChild(1).GetComponent<Text>().text = "";
                         }
                     }
+                }
+                else if (idPart.StartsWith("limited"))
+                {
+                    // Without the dialog the unit is read and trimmed the same way.
+                    constTime = numbreAmuntPart.Contains("m") ? 60000 : 3600000;
+                    numbreAmuntPart = numbreAmuntPart.Remove(numbreAmuntPart.Length - 1);
                 }
 
 

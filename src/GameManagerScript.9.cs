@@ -70,6 +70,7 @@ public partial class GameManagerScript : MonoBehaviour
             }
             else
             {
+                numIshdar = 11;
                 strIshdar = "روز 2";
             }
             

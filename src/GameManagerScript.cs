@@ -89,13 +89,13 @@ public partial class GameManagerScript : MonoBehaviour
                         if (separCombo && combo == 3) { cntRand += 1.5f; PlaySound(allaudio[36]); } } 
 
 
-                        // Reaching the streak arms the lock. Levels 1 to 3 have no item goal, so
+                        // Reaching the streak arms the lock. Levels up to 3 have no item goal, so
                         // the key alone wins them.
                         if (combo == comboStreakMax)
                     {
                         cntRand = 3;
                         readyToWin = true;
-                        if (fsl == 1 || fsl == 2 || fsl == 3) { goalDone = true; }
+                        if (fsl <= 3) { goalDone = true; }
                         QuesGrp.GetChild(1).GetChild(3).gameObject.SetActive(true);
                         QuesGrp.GetChild(1).GetChild(4).GetChild(1).GetComponentInChildren<Text>().text = "+3";
                         QuesGrp.GetChild(4).GetChild(4).GetChild(0).GetComponent<Animator>().SetTrigger("KelidRun");
@@ -148,8 +148,8 @@ public partial class GameManagerScript : MonoBehaviour
                 {
                     cntRand = 2;
                     curValue = 1 * comboTimAll * (1f / comboTimMax);
-                    comboTimAll = 0;
-                    if (niro_moshk_1 == currntDst) { comboTimAll--; } else { comboTimAll = 0; }
+                    // The rocket power-up loses one step of the streak instead of all of it.
+                    if (niro_moshk_1 == currntDst) { comboTimAll = Mathf.Max(comboTimAll - 1, 0); } else { comboTimAll = 0; }
 
                     valueHadaf = 1 * comboTimAll * (1f / comboTimMax);
                     AdderFill = -0.02f;
@@ -210,13 +210,13 @@ public partial class GameManagerScript : MonoBehaviour
                 // This assumes each later answer leaves half the question time. With 50 to fill, 8
                 // filled and QuTim 10, it gives round(42 / 5) = 8.
                 needQuToWn = (int)Math.Round((float)((((numQues / nesbtSaat) * QuTim) - kapsool) / (QuTim / 2f)));
-                Invoke("showNextQuDlg", cntRand);
                 if (kapsool >= ((numQues / nesbtSaat) * QuTim)) {
                     cntRand = 3; EndDly = 3;
                     goalDone = true;
                     PlaySound(allaudio[19]);
                     QuesGrp.GetChild(4).GetChild(4).GetChild(2).GetComponent<Animator>().SetTrigger("shen_Full");
                 }
+                Invoke("showNextQuDlg", cntRand);
             }
         }
         else if (gameType == "Jabe")

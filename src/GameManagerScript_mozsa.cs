@@ -319,6 +319,8 @@ public partial class GameManagerScript : MonoBehaviour {
 						FrstDlog.GetChild (0).GetChild (1).GetChild (3).GetChild (0).GetComponentInChildren<Text> ().text = "+" + AddChnc;
 						FrstDlog.GetChild (0).GetChild (1).GetChild (3).GetChild (1).GetComponentInChildren<Text> ().text = "+" + Addtm;
 					} else {//faqt sawal ra bgir
+						// Only questions are offered, so yesExtra adds no time.
+						Addtm = 0;
 						FrstDlog.GetChild (0).GetChild (1).GetChild (4).GetComponent<Text> ().text = System.Collections.Fa.faConvert("سوال");
 						FrstDlog.GetChild (0).GetChild (4).GetComponent<Text> ().text =System.Collections.Fa.faConvert("سوال اضافه بگیر...");
 						FrstDlog.GetChild (0).GetChild (1).GetChild (1).gameObject.SetActive (true);

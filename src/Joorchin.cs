@@ -114,7 +114,7 @@ public class Joorchin
         {
             // Wraps the word index before it is read, so the read below stays inside word6Hrfi;
             // the index is incremented after use.
-            if (PlayerPrefs.GetInt("lastWord6", 0) >= word6Hrfi.Length - 1)
+            if (PlayerPrefs.GetInt("lastWord6", 0) >= word6Hrfi.Length)
                 PlayerPrefs.SetInt("lastWord6", 0);
 
             if (Hrd == 1)

@@ -277,6 +277,8 @@ public class Mozuee : Challengs
             // itemData(step) still has to read the step just cleared.
             itemCount -= itemData(step).Item1;
             PlayerPrefs.SetInt(keyBase + "Scorrr", itemCount);
+            itemCountBfr = itemCount;
+            PlayerPrefs.SetInt(keyBase + "Scorrr_Bfr", itemCountBfr);
 
 
             EventDlg.GetChild(0).GetChild(0).GetChild(0).GetChild(3).gameObject.SetActive(true);

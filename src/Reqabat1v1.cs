@@ -298,9 +298,8 @@ public class Reqabat1v1 : Challengs
             {
                 if (itemCount > itemCountBfr && GameMngr.Get_AllremainTimQues() > 0)
                 {
-                    // This comparison uses the score from before this level, because itemCountBfr
-                    // is updated only on the next line.
-                    if (itemCountBfr > itemCountRaqib)
+                    // The badge shown during the popup already counts this level's score.
+                    if (itemCount >= itemCountRaqib)
                         JaygahTx.GetComponent<Text>().text = (1).ToString();
                     else
                         JaygahTx.GetComponent<Text>().text = (2).ToString();

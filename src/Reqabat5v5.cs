@@ -144,11 +144,11 @@ public class Reqabat5v5 : Challengs
         {
             wifi_Icon.SetActive(false);
             // Rank is by levels descending, then by earlier finish time. A winTime of 0 (not
-            // finished) sorts before any real time among equal counts. The player is found by
-            // name, so a rival with the same name could be matched first.
+            // finished) sorts before any real time among equal counts. The player is the entry
+            // in slot 0, whatever the rivals are named.
             int indxJaygah = BazikonHa.OrderByDescending(m => m.lvlPlayed)
                                  .ThenBy(m => m.winTime)
-                                 .ToList().FindIndex(a => a.name == myName);
+                                 .ToList().FindIndex(a => a.childIndx == 0);
             JaygahTx.GetComponent<Text>().text = "#" + (indxJaygah + 1);
         }
         else
@@ -397,7 +397,7 @@ public class Reqabat5v5 : Challengs
                 {
                     indxJaygah = BazikonHa.OrderByDescending(m => m.lvlPlayedBfr_Icon)
                                          .ThenBy(m => m.winTime)
-                                         .ToList().FindIndex(a => a.name == myName);
+                                         .ToList().FindIndex(a => a.childIndx == 0);
                     JaygahTx.GetComponent<Text>().text = "#" + (indxJaygah + 1);
                     for (int i = 0; i <= 4; i++)
                     {
@@ -418,7 +418,7 @@ public class Reqabat5v5 : Challengs
             }
             indxJaygah = BazikonHa.OrderByDescending(m => m.lvlPlayed)
                                  .ThenBy(m => m.winTime)
-                                 .ToList().FindIndex(a => a.name == myName);
+                                 .ToList().FindIndex(a => a.childIndx == 0);
             JaygahTx.GetComponent<Text>().text = "#" + (indxJaygah + 1);
         }
         else 
@@ -521,7 +521,7 @@ public class Reqabat5v5 : Challengs
         }
         int indxJaygah = BazikonHa.OrderByDescending(m => m.lvlPlayed)
                               .ThenBy(m => m.winTime)
-                              .ToList().FindIndex(a => a.name == myName);
+                              .ToList().FindIndex(a => a.childIndx == 0);
         JaygahTx.GetComponent<Text>().text = "#" + (indxJaygah + 1);
 
 
@@ -636,7 +636,7 @@ public class Reqabat5v5 : Challengs
             }
             int indxJaygah = BazikonHa.OrderByDescending(m => m.lvlPlayed)
                                  .ThenBy(m => m.winTime)
-                                 .ToList().FindIndex(a => a.name == myName);
+                                 .ToList().FindIndex(a => a.childIndx == 0);
             JaygahTx.GetComponent<Text>().text = "#" + (indxJaygah + 1);
 
             EventDlg.GetChild(0).GetChild(0).GetChild(0).GetChild(9).GetChild(0).GetComponent<Image>().sprite = carGift;
@@ -721,7 +721,7 @@ public class Reqabat5v5 : Challengs
         {
             int index = BazikonHa.OrderByDescending(m => m.lvlPlayed)
                                  .ThenBy(m => m.winTime)
-                                 .ToList().FindIndex(a => a.name == myName);
+                                 .ToList().FindIndex(a => a.childIndx == 0);
             // A prize needs both a top-three place and all 20 levels. A top-three finish under 20
             // levels takes the fail path.
             if (index < 3 && itemCount >= 20)

@@ -153,7 +153,7 @@ public class GolAfsane : Challengs
         ChengeParent_Icon(null, -1);
 
         step = PlayerPrefs.GetInt(keyBase + "Stp", 0);
-        step++;
+        if (step < stepsIcon.Length - 1) step++;
         PlayerPrefs.SetInt(keyBase + "Stp", step);
         iconStep.GetComponent<Image>().sprite = stepsIcon[step];
         GameMngr.enableChallengGift(false, null, GiftBaseStep(step));

@@ -76,6 +76,16 @@ public class CafeTests : GameTest
     }
 
     [Fact]
+    public void TheEighthFullMeterGivesTheThirdPrizeOfTheTable()
+    {
+        Hub(meter: 4, level: 39);
+        Player.Call("GameManagerScript.inBrdTartib");
+        Player.Frames(30);
+        Drag(PlayerPrefs.GetString("YWYalltartib").Split('#')[1].Split('_'));
+        Assert.Equal((8, 1), (PlayerPrefs.GetInt("DsHsEnn"), PlayerPrefs.GetInt("takhfff")));
+    }
+
+    [Fact]
     public void TheCheckWantsEveryItemInOrderAndAWinBelowAFullMeterGivesNoPrize()
     {
         Hub(rounds: 4);

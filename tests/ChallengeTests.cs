@@ -107,5 +107,26 @@ public class ChallengeTests : GameTest
         // The drink the game starts with and the third step's.
         Running(2, 20, Now + 40 * 3600000L, "EmtiazZaman");
         Assert.Equal((3, 2), (PlayerPrefs.GetInt("EmtiazZamanStp"), PlayerPrefs.GetInt("ZBvBshrbb")));
+
+        // A timed gift given without its dialog reads its unit too.
+        Gm.enableChallengGift(false, null, "limited_sharbat@2h");
+        Assert.InRange(long.Parse(PlayerPrefs.GetString("SstimttShhrr")) - Now, 7200000 - 2000, 7200000);
+    }
+
+    [Fact]
+    public void TheRaceWonFirstGivesItsPrizeCarAfterARestartButNotBehindARivalOfTheSameName()
+    {
+        PlayerPrefs.SetString("Reqabat5v5nmeMyy", "Ali");
+        PlayerPrefs.SetString("Reqabat5v5nmeRqb1", "Ali");
+        PlayerPrefs.SetInt("Reqabat5v5dore0", 21);
+        PlayerPrefs.SetInt("LsssstMshEvn", 104);
+        Running(0, 20, Now + 40 * 3600000L, "Reqabat5v5");
+        Assert.Equal("", PlayerPrefs.GetString("chllActv"));
+        Assert.Equal(0, PlayerPrefs.GetInt("SSooMashAchv104"));
+
+        PlayerPrefs.SetInt("Reqabat5v5dore0", 0);
+        PlayerPrefs.SetInt("LsssstMshEvn", 103);
+        Running(0, 20, Now + 40 * 3600000L, "Reqabat5v5");
+        Assert.Equal((1, 103), (PlayerPrefs.GetInt("SSooMashAchv103"), PlayerPrefs.GetInt("AAchvMash")));
     }
 }

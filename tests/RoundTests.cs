@@ -40,6 +40,17 @@ public class RoundTests : GameTest
         Tap(Gm.QuesGrp.GetChild(8).GetChild(0).GetChild(7));
     }
 
+    // The day on the topics chosen before (the picker shows them again), its goal page passed.
+    static void ReplayDay(string topics)
+    {
+        PlayerPrefs.SetString("SttMozSW", topics);
+        Load("Scene1");
+        Player.Call("GameManagerScript.OpnKmk");
+        Player.Call("GameManagerScript.PlyKmk");
+        Player.Frames(300);
+        Tap(Gm.QuesGrp.GetChild(8).GetChild(0).GetChild(7));
+    }
+
     Words Row(string question)
     {
         using var db = new SQLiteConnection(Path.Combine(Data, "dicQu.db"), SQLiteOpenFlags.ReadWrite, false);
@@ -116,6 +127,17 @@ public class RoundTests : GameTest
         Assert.Equal(row.Answer.Split('_').OrderBy(a => a), Enumerable.Range(0, 4).Select(i => Text(Choices.GetChild(i))).OrderBy(a => a));
         Assert.Equal("10", Gm.frstGr.GetChild(1).GetComponent<Text>().text);
         Assert.Equal("0/65", Gm.goalGr.GetChild(1).GetComponent<Text>().text);
+
+        // A season's first day keeps the topics opened in the season before, the least played first.
+        Day(2, 0);
+        PlayerPrefs.SetInt("MozLmSv", 11);
+        foreach (var c in "ABCDE")
+            PlayerPrefs.SetInt("Stt%Moz" + c, 10);
+        PlayerPrefs.SetString("SttMozSW", "");
+        Load("Scene1");
+        Player.Call("GameManagerScript.OpnKmk");
+        Player.Call("GameManagerScript.PlyKmk");
+        Assert.All(Enumerable.Range(0, 3), i => Assert.Contains(Text(Boosters.GetChild(6).GetChild(0).GetChild(0).GetChild(i)), Gm.mozuat.Skip(5).Take(6)));
     }
 
     [Fact]
@@ -232,17 +254,31 @@ public class RoundTests : GameTest
         Day(1, 3);
         PlayerPrefs.SetInt("SlctHOOLebNw", 201);
         // The topics chosen before: ادبیات, then اطلاعات عمومی.
-        PlayerPrefs.SetString("SttMozSW", "KBC");
-        Load("Scene1");
-        Player.Call("GameManagerScript.OpnKmk");
-        Player.Call("GameManagerScript.PlyKmk");
-        Player.Frames(300);
-        Tap(Gm.QuesGrp.GetChild(8).GetChild(0).GetChild(7));
+        ReplayDay("KBC");
         Assert.Equal("ادبیات", Shown.daste);
         Answer(true);
         NextQuestion();
         // 10 for the answer, 1 of the outfit, 3 for speed.
         Assert.Equal("14/65", Gm.goalGr.GetChild(1).GetComponent<Text>().text);
+    }
+
+    [Fact]
+    public void TheRocketOutfitKeepsAllButOneStepThroughASlowAnswer()
+    {
+        // A rocket day, with the outfit whose power keeps the rocket in history, and history picked.
+        Day(2, 2);
+        PlayerPrefs.SetInt("SlctAKRLebNw", 301);
+        ReplayDay("MMB");
+        var needed = Gm.FrstDlog.GetChild(0).GetChild(3).GetChild(0).GetChild(2).GetChild(0).GetComponent<Text>();
+        Answer(true);
+        NextQuestion();
+        Answer(true);
+        NextQuestion();
+        Assert.Equal("2", needed.text);
+        // Past half the question's time.
+        Player.Frames(400);
+        Answer(true);
+        Assert.Equal("3", needed.text);
     }
 
     [Fact]
@@ -253,6 +289,7 @@ public class RoundTests : GameTest
         PlayerPrefs.SetInt("HllwnStrk", 2);
         PlayerPrefs.SetString("chllActv", "EmtiazTavali");
         PlayerPrefs.SetString("EmtiazTavalitimSt", "" + (Now + 40 * 3600000L));
+        PlayerPrefs.SetInt("EmtiazTavaliScorrr", 20);
         StartDay();
         Assert.Equal(0, PlayerPrefs.GetInt("HllwnStrk"));
         AnswerTheDayRight();
@@ -268,7 +305,7 @@ public class RoundTests : GameTest
         Assert.Equal("", PlayerPrefs.GetString("SttMozSW"));
         int points = Gm.Get_comboTavaliTmp();
         Assert.True(points > 0);
-        Assert.Equal(points, PlayerPrefs.GetInt("EmtiazTavaliScorrr"));
+        Assert.Equal(20 + points, PlayerPrefs.GetInt("EmtiazTavaliScorrr"));
 
         Tap(won.GetChild(7));
         Assert.True(Gm.GoalGrp.gameObject.activeSelf);
@@ -278,7 +315,8 @@ public class RoundTests : GameTest
         Assert.Equal(5, PlayerPrefs.GetInt("yWhbefl"));
         Player.Frames(150);
         Assert.Equal("+" + points, Player.Script<EmtiazTavali>().transform.GetChild(3).GetChild(1).GetComponent<Text>().text);
-        Assert.Equal(points, PlayerPrefs.GetInt("EmtiazTavaliScorrr_Bfr"));
+        // The step's 30 points are spent, and the score announced drops with them.
+        Assert.Equal((points - 10, points - 10), (PlayerPrefs.GetInt("EmtiazTavaliScorrr"), PlayerPrefs.GetInt("EmtiazTavaliScorrr_Bfr")));
     }
 
     [Fact]
@@ -301,6 +339,8 @@ public class RoundTests : GameTest
 
         Player.Call("GameManagerScript.yesExtra");
         Assert.False(Gm.FrstDlog.gameObject.activeSelf);
+        // Questions alone were bought: the day's clock keeps its time.
+        Assert.Equal("40", Gm.tmrTx.text);
         Assert.Equal(400, Coins);
         Assert.Equal(390, PlayerPrefs.GetInt("lxRvClFk"));
         Assert.Equal("2", Gm.frstGr.GetChild(1).GetComponent<Text>().text);

@@ -397,7 +397,7 @@ public class Challengs : MonoBehaviour
     protected void OnClickGiftBox(int stepTmp, int firstGiftstep, Transform giftButtonPrnt, float paddingX = 0)
     {
         // A second click on the same open gift box just closes it.
-        if (stepTmp == lastGiftClick && GiftInBoxObj.GetChild(0).gameObject.activeSelf)
+        if (stepTmp == lastGiftClick && GiftInBoxObj.childCount > 0 && GiftInBoxObj.GetChild(0).gameObject.activeSelf)
         {
             GiftInBoxObj.GetChild(0).gameObject.SetActive(false);
             GameMngr.playEventSound(plus, 4, 10);

@@ -44,6 +44,8 @@ public partial class GameManagerScript : MonoBehaviour {
 					Invoke ("showNextQuDlg", EndDly + 1f);
 				} else {
 					combo = 0;
+					// A key day needs the whole streak again, then the lock.
+					if (gameType == "key_Lock" && !readyToWin) { needQuToWn = 1 + comboStreakMax; }
 					Invoke ("showNextQuDlg", EndDly);
 				}
 				//--

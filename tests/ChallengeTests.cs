@@ -79,6 +79,26 @@ public class ChallengeTests : GameTest
     }
 
     [Fact]
+    public void AGiftBoxOpensAgainAfterAnotherChallengesDialogTookItsPlace()
+    {
+        PlayerPrefs.SetString("chllActv", "EmtiazTavali_EmtiazZaman");
+        PlayerPrefs.SetInt("chllNxtInx", 2);
+        PlayerPrefs.SetString("EmtiazTavalitimSt", "" + (Now + 40 * 3600000L));
+        PlayerPrefs.SetString("EmtiazZamantimSt", "" + (Now + 40 * 3600000L));
+        Hub(300);
+        foreach (var name in new[] { "EmtiazTavali", "EmtiazZaman", "EmtiazTavali" })
+        {
+            Player.Call(name + ".Onclick_Challeng");
+            if (name == "EmtiazTavali")
+            {
+                Tap(Dialog.GetChild(0).GetChild(3).GetChild(2));
+                Assert.True(Dialog.GetChild(6).GetChild(0).gameObject.activeSelf);
+            }
+            Tap(Dialog.GetChild(2).GetChild(1));
+        }
+    }
+
+    [Fact]
     public void TimeRunningOutEndsTheChallengeWithoutAGiftAndTheNextInTurnStarts()
     {
         Running(0, 10, Now - 1000);

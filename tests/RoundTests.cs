@@ -351,6 +351,22 @@ public class RoundTests : GameTest
     }
 
     [Fact]
+    public void OnAKeyDayAMissWantsTheWholeStreakAgainSoNoContinueThatCannotWinIsSold()
+    {
+        Day(2, 1);
+        SetCoins(1000);
+        StartDay();
+        for (int q = 0; q < 12; q++)
+        {
+            Answer(q < 4);
+            NextQuestion();
+        }
+        Player.Frames(5);
+        Assert.False(Gm.FrstDlog.gameObject.activeSelf);
+        Assert.True(Gm.wnPr.GetChild(0).GetChild(1).gameObject.activeSelf);
+    }
+
+    [Fact]
     public void StreakPointsGrowWithTheStreakAndTheShieldKeepsItThroughAMiss()
     {
         Day(1, 3);

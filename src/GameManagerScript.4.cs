@@ -48,8 +48,8 @@ public partial class GameManagerScript : MonoBehaviour
             string[] items = { "ZBvBshrbb+1", "QqKmTrtb+1_TUKmOn+1", "DsHsEnn+3_takhfff+1", "kmk", "DsHsEnn+2" };
             // The counters' starting values, as load0 reads them.
             Dictionary<string, int> przDflt = new Dictionary<string, int> { { "ZBvBshrbb", 1 }, { "DsHsEnn", 13 }, { "QqKmTrtb", 1 }, { "PpKmHzz", 3 }, { "GgKmTmm", 3 }, { "TUKmOn", 4 }, { "NTKmTw", 3 } };
-            // This is the fractional part of indx/5. Scaled by 10, rounded and halved, it picks one of the
-            // five entries in items. For indx 5 the fraction is 0, which gives items[0].
+            // This is the fractional part of indx/5. Scaled by 10, rounded and halved, it picks one
+            // of the five entries in items. For indx 5 the fraction is 0, which gives items[0].
             float itPer = (float)indx / 5 - indx / 5;
             Debug.Log("lvl:  " + (PlayerPrefs.GetInt("DvvLvtartib", 0) + 1) + "   boxNum: " + indx + "    ashaar: " + itPer + "   indx: " + (int)Math.Round(itPer * 10) / 2);
             string item = items[(int)Math.Round(itPer * 10) / 2];

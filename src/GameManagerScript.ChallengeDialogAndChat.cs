@@ -107,7 +107,7 @@ public partial class GameManagerScript : MonoBehaviour
                         // 0.78, and heads toward valueHadaf 0 with a negative AdderFill.
                         curValue = win3Tmp * 0.26f;
                         valueHadaf = 0f;
-                        AdderFill = -0.01f;
+                        AdderFill = -AdderFillConst;
                         TempObjectFillr = WnItDlog.GetChild(0).GetChild(5).GetChild(0).GetChild(1).GetComponent<Image>();
                         WnItDlog.GetChild(0).GetChild(5).GetChild(0).GetChild(1).GetComponent<Image>().fillAmount = curValue;
                         // Clearing win3Tmp stops this dialog from showing again for the same
@@ -355,7 +355,7 @@ public partial class GameManagerScript : MonoBehaviour
                 // The animator is turned off so it does not override the manual position and
                 // scale.
                 familyGrp.GetComponent<Animator>().enabled = false;
-                familyGrp.GetChild(0).localScale = new Vector2(LOAD_READY_PERCENTAGE, LOAD_READY_PERCENTAGE);
+                familyGrp.GetChild(0).localScale = new Vector2(0.9f, 0.9f);
                 if (sound == 0 && lvl<numLvs)
                 {
                     audSource.clip = allaudio[39];
@@ -371,9 +371,9 @@ public partial class GameManagerScript : MonoBehaviour
             speakDlg.GetChild(1).Find("1").SetAsLastSibling();
             speakDlg.GetChild(1).Find("0").SetAsLastSibling();
             speakDlg.GetChild(1).Find("2").SetAsLastSibling();
-            speakDlg.GetChild(1).Find("1").localScale = new Vector2(LOAD_READY_PERCENTAGE, LOAD_READY_PERCENTAGE);
-            speakDlg.GetChild(1).Find("0").localScale = new Vector2(LOAD_READY_PERCENTAGE, LOAD_READY_PERCENTAGE);
-            speakDlg.GetChild(1).Find("2").localScale = new Vector2(-0.9f, LOAD_READY_PERCENTAGE);
+            speakDlg.GetChild(1).Find("1").localScale = new Vector2(0.9f, 0.9f);
+            speakDlg.GetChild(1).Find("0").localScale = new Vector2(0.9f, 0.9f);
+            speakDlg.GetChild(1).Find("2").localScale = new Vector2(-0.9f, 0.9f);
             speakDlg.GetChild(1).Find("CovrCharactr").SetAsLastSibling();
 
             speakDlg.GetChild(2).GetChild(0).gameObject.SetActive(true);
@@ -460,8 +460,8 @@ public partial class GameManagerScript : MonoBehaviour
 
             // The speaking slot is shown at full size. A speaker in slot 1 faces left or right
             // depending on field 4.
-            if (currentchats[3] == "0") { speakDlg.GetChild(1).Find("0").localScale = new Vector2(1f, 1f); speakDlg.GetChild(1).Find("1").localScale = new Vector2(-0.9f, LOAD_READY_PERCENTAGE); }
-            else if (currentchats[3] == "2") { speakDlg.GetChild(1).Find("2").localScale = new Vector2(-1f, 1f); speakDlg.GetChild(1).Find("1").localScale = new Vector2(LOAD_READY_PERCENTAGE, LOAD_READY_PERCENTAGE); }
+            if (currentchats[3] == "0") { speakDlg.GetChild(1).Find("0").localScale = new Vector2(1f, 1f); speakDlg.GetChild(1).Find("1").localScale = new Vector2(-0.9f, 0.9f); }
+            else if (currentchats[3] == "2") { speakDlg.GetChild(1).Find("2").localScale = new Vector2(-1f, 1f); speakDlg.GetChild(1).Find("1").localScale = new Vector2(0.9f, 0.9f); }
             else
             {
                 if (currentchats[4] == "seeLeft") { speakDlg.GetChild(1).Find("1").localScale = new Vector2(-1f, 1f); }

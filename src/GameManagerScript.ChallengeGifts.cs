@@ -491,7 +491,7 @@ public partial class GameManagerScript : MonoBehaviour
                             GoalGrp.GetChild(2).GetChild(7).gameObject.SetActive(false);
                             curValue = winInTim * 0.111f;
                             valueHadaf = 0;
-                            AdderFill = -0.01f;
+                            AdderFill = -AdderFillConst;
                             TempObjectFillr = WnItDlog.GetChild(0).GetChild(5).GetChild(1).GetChild(1).GetComponent<Image>();
                             WnItDlog.GetChild(0).GetChild(5).GetChild(1).GetChild(1).GetComponent<Image>().fillAmount = curValue;
 

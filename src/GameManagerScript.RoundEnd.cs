@@ -63,7 +63,7 @@ public partial class GameManagerScript : MonoBehaviour {
 						curValue = comboTimAll * (1f / comboTimMax);
 						comboTimAll = 0;
 						valueHadaf = comboTimAll * (1f / comboTimMax);
-						AdderFill = -0.01f;
+						AdderFill = -AdderFillConst;
 						startFill = 10;
 						// comboTimMax 4 uses the first bar pair; any other maximum uses the
 						// second, so only these two layouts are expected.

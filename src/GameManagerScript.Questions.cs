@@ -78,7 +78,7 @@ public partial class GameManagerScript : MonoBehaviour {
             AnsIndx = correct.Split(',');
             TedadBlock = jorchinScript.getTedadBlock();
             QuesGrp.GetChild(1).GetChild(0).GetComponent<Text>().text = jorchinScript.getSoalTx();
-            kmkHaa.GetChild(4).GetComponent<RectTransform>().sizeDelta = new Vector2(650f, (float)jorchinScript.getheightKmk());
+            kmkHaa.GetChild(4).GetComponent<RectTransform>().sizeDelta = new Vector2(650f, jorchinScript.getheightKmk());
         }
         else {
             TedadBlock = 4;

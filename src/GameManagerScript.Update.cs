@@ -201,7 +201,7 @@ public partial class GameManagerScript : MonoBehaviour
                     // The share is kapsool over (numQues / nesbtSaat) * QuTim, capped at 100, e.g.
                     // 30 over 60 gives 50%, and the other label shows the remaining 50%.
                     int poorsent = (int)(kapsool * (1 / ((numQues / nesbtSaat) * QuTim)) * 100);
-                    if ((int)(kapsool * (1 / ((numQues / nesbtSaat) * QuTim)) * 100) > 100)
+                    if (poorsent > 100)
                     {
                         poorsent = 100;
                     }

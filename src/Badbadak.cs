@@ -131,9 +131,9 @@ public class Badbadak : Challengs
         return (true, situation == 1);
     }
 
-    protected override void updateForsatUi(Transform parenttt)
+    protected override void updateForsatUi(Transform parent)
     {
-        parenttt.GetComponent<Text>().text = "اگه مرحله رو نبری، تمام جوایز بادبادک رو از دست میدی! ";
+        parent.GetComponent<Text>().text = "اگه مرحله رو نبری، تمام جوایز بادبادک رو از دست میدی! ";
         // Previews the next step's icon, clamped at the last sprite once the top step is reached.
         if (step < (stepsIcon.Length - 1))
         {

@@ -289,7 +289,7 @@ public class Challengs : MonoBehaviour
         return (false, false);
     }
 
-    public void CreatOrUpdateForsat(Transform parenttt, string lastShwEvnt, string gameTyp, string mozuatLevel)
+    public void CreatOrUpdateForsat(Transform parent, string lastShwEvnt, string gameTyp, string mozuatLevel)
     {
 
 
@@ -297,38 +297,38 @@ public class Challengs : MonoBehaviour
         // name to tell whether this panel is already there.
         if (ChallengePermission(gameTyp, mozuatLevel, 100).enablePermission_parnt)
         {
-            if (parenttt.childCount == 0)
+            if (parent.childCount == 0)
             {
                 forsatUi = Instantiate(forsatUiPref);
                 forsatUi.name = forsatUiPref.name;
-                forsatUi.transform.SetParent(parenttt, false);
+                forsatUi.transform.SetParent(parent, false);
 
-                updateForsatUi(parenttt);
+                updateForsatUi(parent);
             }
-            else if (forsatUiPref.name == parenttt.GetChild(parenttt.childCount - 1).name)
+            else if (forsatUiPref.name == parent.GetChild(parent.childCount - 1).name)
             {
-                updateForsatUi(parenttt);
+                updateForsatUi(parent);
             }
             else if (forsatUiPref.name != lastShwEvnt)
             {
-                Destroy(parenttt.GetChild(0).gameObject);
-                parenttt.DetachChildren();
+                Destroy(parent.GetChild(0).gameObject);
+                parent.DetachChildren();
 
                 forsatUi = Instantiate(forsatUiPref);
                 forsatUi.name = forsatUiPref.name;
-                forsatUi.transform.SetParent(parenttt, false);
-                updateForsatUi(parenttt);
+                forsatUi.transform.SetParent(parent, false);
+                updateForsatUi(parent);
             }
 
         }
-        else if (parenttt.childCount > 0 && forsatUiPref.name == parenttt.GetChild(parenttt.childCount - 1).name)
+        else if (parent.childCount > 0 && forsatUiPref.name == parent.GetChild(parent.childCount - 1).name)
         {
-            Destroy(parenttt.GetChild(0).gameObject);
-            parenttt.DetachChildren();
+            Destroy(parent.GetChild(0).gameObject);
+            parent.DetachChildren();
         }
     }
 
-    protected virtual void updateForsatUi(Transform parenttt)
+    protected virtual void updateForsatUi(Transform parent)
     {
     }
 

@@ -192,9 +192,9 @@ public class DataService  {
 
 	}
 
-    public IEnumerable<Words> GetPersonsName(int hrddd,int limit){
+    public IEnumerable<Words> GetPersonsName(int hard,int limit){
 		
-        return _connection.Table<Words>().Where(x=>x.hard==(hrddd));
+        return _connection.Table<Words>().Where(x=>x.hard==(hard));
 
 	}
 

@@ -117,17 +117,17 @@ public class EmtiazTavali : Challengs
         // false here.
         return (gameTyp == "Mamooli" || gameTyp == "key_Lock") ? (true, false) : (false, false);
     }
-    protected override void updateForsatUi(Transform parenttt)
+    protected override void updateForsatUi(Transform parent)
     {
         // Pending combo points are not yet in itemCount. The warning text depends on whether
         // losing now would throw them away.
         if (GameMngr.Get_comboTavaliTmp() > 0)
         {
-            parenttt.GetComponent<Text>().text = "اگه ببازی امتیازاتی که بدست آوردی از دست میدی!";
+            parent.GetComponent<Text>().text = "اگه ببازی امتیازاتی که بدست آوردی از دست میدی!";
         }
         else
         {
-            parenttt.GetComponent<Text>().text = "اگه ببازی ممکنه جایزه صندوق رو بدست نیاری!";
+            parent.GetComponent<Text>().text = "اگه ببازی ممکنه جایزه صندوق رو بدست نیاری!";
         }
         // The preview adds pending combo points to the saved score. For example, 25 saved plus 4
         // pending against 30 shows 29 / 30.

@@ -105,15 +105,15 @@ public class EmtiazZaman : Challengs
         bool okToshw = (gameTyp == "Mamooli" || gameTyp == "Muuuusahk");
         return (okToshw, false);
     }
-    protected override void updateForsatUi(Transform parenttt)
+    protected override void updateForsatUi(Transform parent)
     {
         if (GameMngr.Get_comboZamanTmp() > 0)
         {
-            parenttt.GetComponent<Text>().text = "اگه ببازی امتیازاتی که بدست آوردی از دست میدی!";
+            parent.GetComponent<Text>().text = "اگه ببازی امتیازاتی که بدست آوردی از دست میدی!";
         }
         else
         {
-            parenttt.GetComponent<Text>().text = "اگه ببازی ممکنه جایزه رو بدست نیاری!";
+            parent.GetComponent<Text>().text = "اگه ببازی ممکنه جایزه رو بدست نیاری!";
         }
         // This previews the score as if the current combo bonus were already banked. For example,
         // 8 saved plus 3 combo against 10 needed gives 1.1; Image.fillAmount clamps that to 1.

@@ -15,20 +15,20 @@ using UnityEngine.Events;
 
 public partial class GameManagerScript : MonoBehaviour
 {
-    public IEnumerator CorrectAnsTartib(int checkkk, int AtashNum, int Darje)
+    public IEnumerator CorrectAnsTartib(int check, int AtashNum, int Darje)
     {
         QuesGrpTrtb.GetChild(8).gameObject.SetActive(true);
         QuesGrpTrtb.GetChild(5).gameObject.SetActive(false);
         QuesGrpTrtb.GetChild(8).GetChild(0).GetChild(0).GetChild(0).GetChild(0).GetChild(1).GetChild(1).GetComponent<RectTransform>().localRotation = Quaternion.Euler(0, 0, 5 - (Darje - 1) * 38);
 
         string endTrigger = "Win";
-        if (checkkk == 3)
+        if (check == 3)
         {
             QuesGrpTrtb.GetChild(8).GetChild(0).GetChild(0).GetChild(1).gameObject.SetActive(true);
             QuesGrpTrtb.GetChild(8).GetChild(0).GetChild(0).GetChild(3).gameObject.SetActive(false);
             QuesGrpTrtb.GetChild(8).GetChild(0).GetComponent<AudioSource>().enabled = false;
         }
-        else if (checkkk == 4)
+        else if (check == 4)
         {
             endTrigger = "End";
             QuesGrpTrtb.GetChild(8).GetChild(0).GetChild(0).GetChild(1).gameObject.SetActive(false);
@@ -132,7 +132,7 @@ public partial class GameManagerScript : MonoBehaviour
         Effcts.GetChild(9).gameObject.SetActive(true);
 
         yield return new WaitForSeconds(350f / 1000);
-        // The answer uses "Win" for checkkk 2 and 3, and "End" only for a full gauge.
+        // The answer uses "Win" for check 2 and 3, and "End" only for a full gauge.
         QuesGrpTrtb.GetComponent<Animator>().SetTrigger(endTrigger);
         QuesGrpTrtb.GetChild(8).GetChild(0).gameObject.SetActive(true);
 
@@ -143,8 +143,8 @@ public partial class GameManagerScript : MonoBehaviour
 
         yield return new WaitForSeconds(1.9f);
         PlaySound(allaudio[5]);
-        // checkkk 2 moves on to the next question. Values 3 and 4 animate the love gauge instead.
-        if (checkkk == 2)
+        // check 2 moves on to the next question. Values 3 and 4 animate the love gauge instead.
+        if (check == 2)
         {
             QuesGrpTrtb.GetComponent<Animator>().SetTrigger("QuShow");
             yield return new WaitForSeconds(0.15f);
@@ -152,7 +152,7 @@ public partial class GameManagerScript : MonoBehaviour
             wnPr.GetChild(0).gameObject.SetActive(false);
             PlaySound(allaudio[10]);
         }
-        else if (checkkk >= 3)
+        else if (check >= 3)
         {
             // Each gauge step is 38 degrees, starting at 5. For Darje 2 the needle goes from -33
             // to -71, and for Darje 5 from -147 to -185.
@@ -163,12 +163,12 @@ public partial class GameManagerScript : MonoBehaviour
             // step.
             QuesGrpTrtb.GetChild(8).GetChild(0).GetChild(0).GetChild(0).GetChild(0).GetChild(1).GetChild(1).GetComponent<RectTransform>().localRotation = Quaternion.Euler(0, 0, curValue);
 
-            if (checkkk == 3)
+            if (check == 3)
             {
                 yield return new WaitForSeconds(1.8f);
                 PlaySound(allaudio[40]);
             }
-            else if (checkkk == 4)
+            else if (check == 4)
             {
                 yield return new WaitForSeconds(1.8f);
                 hooshi.GetComponent<Animator>().SetTrigger("AbMive");
@@ -194,7 +194,7 @@ public partial class GameManagerScript : MonoBehaviour
         Effcts.GetChild(9).gameObject.SetActive(false);
         Effcts.GetChild(2).gameObject.SetActive(false);
 
-        // Five steps fill the gauge. The fifth step opens the reward box (checkkk 4) and wraps the
+        // Five steps fill the gauge. The fifth step opens the reward box (check 4) and wraps the
         // count to 0.
         darajEshq++;
         if (darajEshq >= 5)

@@ -163,7 +163,7 @@ public partial class GameManagerScript : MonoBehaviour
     }
     #endregion
     #region Helping Scripts
-    void showHlp(int hlpNmmm, bool cutOut, Vector2 cutposs, string expl, bool showBtn, bool showHnd, Vector2 Hndposs, float Hnddegg, string trigger)
+    void showHlp(int hlpStep, bool cutOut, Vector2 cutposs, string expl, bool showBtn, bool showHnd, Vector2 Hndposs, float Hnddegg, string trigger)
     {
         HlpOvred = true;
         PlaySound(allaudio[20]);
@@ -179,11 +179,11 @@ public partial class GameManagerScript : MonoBehaviour
             HlpDlog.transform.GetChild(2).GetChild(0).GetComponentInChildren<Text>().text = expl;
             // Steps 100–102, 10, 11, 18 and 19 place the text at the bottom, and 14–17 place it
             // above the boosters. All others go above the goals.
-            if (hlpNmmm == 100 || hlpNmmm == 101 || hlpNmmm == 102 || hlpNmmm == 10 || hlpNmmm == 11 || hlpNmmm == 18 || hlpNmmm == 19)
+            if (hlpStep == 100 || hlpStep == 101 || hlpStep == 102 || hlpStep == 10 || hlpStep == 11 || hlpStep == 18 || hlpStep == 19)
             {
                 changePrnt(0);//bottom
             }
-            else if (hlpNmmm == 14 || hlpNmmm == 15 || hlpNmmm == 16 || hlpNmmm == 17)
+            else if (hlpStep == 14 || hlpStep == 15 || hlpStep == 16 || hlpStep == 17)
             {
                 changePrnt(7);//above boosters
             }
@@ -219,7 +219,7 @@ public partial class GameManagerScript : MonoBehaviour
             {
                 // Steps numbered 100 and above close with true, and all lower steps close with
                 // false.
-                if (hlpNmmm >= 100)
+                if (hlpStep >= 100)
                 {
                     CloseHlpBtn(true);
                 }
@@ -232,9 +232,9 @@ public partial class GameManagerScript : MonoBehaviour
         HlpDlog.transform.GetChild(3).gameObject.SetActive(showHnd);
         HlpDlog.transform.GetChild(3).position = Hndposs;
         HlpDlog.transform.GetChild(3).GetComponent<RectTransform>().eulerAngles = new Vector3(0, 0, Hnddegg);
-        // hlpNmmm <= 1 also covers 0 and any negative value. Those steps and 10, 11 and 18 mirror
+        // hlpStep <= 1 also covers 0 and any negative value. Those steps and 10, 11 and 18 mirror
         // the hand horizontally.
-        if (hlpNmmm <= 1 || hlpNmmm == 10 || hlpNmmm == 11 || hlpNmmm == 18)
+        if (hlpStep <= 1 || hlpStep == 10 || hlpStep == 11 || hlpStep == 18)
         {
             HlpDlog.transform.GetChild(3).localScale = new Vector2(-1, 1);
         }
@@ -247,7 +247,7 @@ public partial class GameManagerScript : MonoBehaviour
             HlpDlog.GetComponent<Animator>().SetTrigger(trigger);
         }
         // These steps dim the screen with 70% black, and all others leave the overlay clear.
-        if (hlpNmmm == 3 || hlpNmmm == 10 || hlpNmmm == 14 || hlpNmmm == 17 || hlpNmmm == 18)
+        if (hlpStep == 3 || hlpStep == 10 || hlpStep == 14 || hlpStep == 17 || hlpStep == 18)
         {
             HlpDlog.GetComponent<Image>().color = new Color(0, 0, 0, 0.7f);
         }
@@ -256,11 +256,11 @@ public partial class GameManagerScript : MonoBehaviour
             HlpDlog.GetComponent<Image>().color = Color.clear;
         }
         // Vertical text placement: step 2 at 1122, steps 101–102 at 940, everything else at 620.
-        if (hlpNmmm == 2)
+        if (hlpStep == 2)
         {
             HlpDlog.transform.GetChild(2).GetChild(0).GetComponent<RectTransform>().anchoredPosition = new Vector2(-29, 1122);
         }
-        else if (hlpNmmm == 101 || hlpNmmm == 102)
+        else if (hlpStep == 101 || hlpStep == 102)
         {
             HlpDlog.transform.GetChild(2).GetChild(0).GetComponent<RectTransform>().anchoredPosition = new Vector2(-29, 940);
         }
@@ -270,12 +270,12 @@ public partial class GameManagerScript : MonoBehaviour
         }
         // && binds tighter than ||, so this matches 4, 8, 16, or 22 through 24. Those steps hide
         // both cut-out children, and step 7 hides only the second.
-        if (hlpNmmm == 4 || hlpNmmm == 8 || hlpNmmm == 16 || hlpNmmm >= 22 && hlpNmmm <= 24)
+        if (hlpStep == 4 || hlpStep == 8 || hlpStep == 16 || hlpStep >= 22 && hlpStep <= 24)
         {
             HlpDlog.transform.GetChild(0).GetChild(0).gameObject.SetActive(false);
             HlpDlog.transform.GetChild(0).GetChild(1).gameObject.SetActive(false);
         }
-        else if (hlpNmmm == 7)
+        else if (hlpStep == 7)
         {
             HlpDlog.transform.GetChild(0).GetChild(0).gameObject.SetActive(true);
             HlpDlog.transform.GetChild(0).GetChild(1).gameObject.SetActive(false);

@@ -659,7 +659,7 @@ public class Joorchin
     {
         return null;
     }
-    string arrayBarAks(string kalame, int tedadBlokkk)
+    string arrayBarAks(string kalame, int tedadBlok)
     {
         // Entry 0 is the exact reversal of the six-letter word, which is the answer. Every later
         // variant is added only if it differs from that string, so the answer is never duplicated.
@@ -707,7 +707,7 @@ public class Joorchin
 
         // Larger grids get extra decoys; grids over 16 cells get more still. This keeps enough
         // entries for the Mathf.Min fill.
-        if (tedadBlokkk > 9)
+        if (tedadBlok > 9)
         {
             moved = kalame[5].ToString() + kalame[3].ToString() + kalame[4].ToString() + kalame[3].ToString() + kalame[2].ToString() + kalame[1].ToString() + kalame[0].ToString();
             if (moved != mojod)
@@ -731,7 +731,7 @@ public class Joorchin
             if (moved != mojod)
                 Output += moved + ",";
         }
-        if (tedadBlokkk > 16)
+        if (tedadBlok > 16)
         {
             moved = kalame[5].ToString() + kalame[3].ToString() + kalame[4].ToString() + kalame[1].ToString() + kalame[2].ToString() + kalame[0].ToString();
             if (moved != mojod)

@@ -133,14 +133,14 @@ public class Mozuee : Challengs
 
 
 
-    protected override void updateForsatUi(Transform parenttt)
+    protected override void updateForsatUi(Transform parent)
     {
         // The two messages warn about losing the question points still held for this round versus
         // not reaching the outfit threshold.
         if (GameMngr.Get_MozuAnsweredTmp() > 0)
-            parenttt.GetComponent<Text>().text = "اگه مرحله رو نبری، تمام امتیازات سوال رو از دست میدی";
+            parent.GetComponent<Text>().text = "اگه مرحله رو نبری، تمام امتیازات سوال رو از دست میدی";
         else
-            parenttt.GetComponent<Text>().text = "اگه مرحله رو نبری، امتیاز کافی برای لباس بدست نمیاری";
+            parent.GetComponent<Text>().text = "اگه مرحله رو نبری، امتیاز کافی برای لباس بدست نمیاری";
 
         // This previews progress including answers from the current round that are not yet added,
         // so it can go past 1 before plusChallngItem runs.

@@ -343,9 +343,9 @@ public class Reqabat1v1 : Challengs
     /// Fills the warning shown before a level: the banked seconds at risk, plus both names and
     /// avatars. Avatars load only once, while the image has no sprite.
     /// </summary>
-    protected override void updateForsatUi(Transform parenttt)
+    protected override void updateForsatUi(Transform parent)
     {
-        parenttt.GetComponent<Text>().text = "اگه مرحله رو نبری، زمانی که ذخیره کردی از دست میدی! ";
+        parent.GetComponent<Text>().text = "اگه مرحله رو نبری، زمانی که ذخیره کردی از دست میدی! ";
         forsatUi.transform.GetChild(0).GetChild(0).GetComponent<Text>().text = (GameMngr.Get_AllremainTimQues() + "ثانیه ").faConvert();
         forsatUi.transform.GetChild(4).GetChild(0).GetComponent<Text>().text = myName.faConvert();
         forsatUi.transform.GetChild(5).GetChild(0).GetComponent<Text>().text = nameRaqib.faConvert();

@@ -435,9 +435,9 @@ public class Reqabat5v5 : Challengs
     }
 
 
-    protected override void updateForsatUi(Transform parenttt)
+    protected override void updateForsatUi(Transform parent)
     {
-        parenttt.GetComponent<Text>().text = "اگه الان خارج بشی، ممکنه از بقیه عقب بیفتی!! ";
+        parent.GetComponent<Text>().text = "اگه الان خارج بشی، ممکنه از بقیه عقب بیفتی!! ";
         if (forsatUi.transform.GetChild(1).GetComponent<Image>().sprite == null)
         {
             ItemAd adTmp = Resources.Load<ItemAd>("Mashin/" + BazikonHa[0].mashinId + "_icon");

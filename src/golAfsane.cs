@@ -106,9 +106,9 @@ public class GolAfsane : Challengs
     }
 
 
-    protected override void updateForsatUi(Transform parenttt)
+    protected override void updateForsatUi(Transform parent)
     {
-        parenttt.GetComponent<Text>().text = "اگه مرحله رو نبری، تمام جوایز گلدان رو از دست میدی! ";
+        parent.GetComponent<Text>().text = "اگه مرحله رو نبری، تمام جوایز گلدان رو از دست میدی! ";
         // Shows the next level's icon as what is at stake. At the last index it stays on the last
         // icon so the index never runs past the array.
         if (step < stepsIcon.Length - 1)

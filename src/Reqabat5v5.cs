@@ -346,11 +346,11 @@ public class Reqabat5v5 : Challengs
                 {
                     timePeriod[j] = UnityEngine.Random.Range(startInterval, startInterval * 4) * 60000;
                 }
-                else if ((int)(total / j) < ((((challngMaxHour * 60) / doreTmp) * 60000) / 2))
+                else if (total / j < ((((challngMaxHour * 60) / doreTmp) * 60000) / 2))
                 {
                     timePeriod[j] = UnityEngine.Random.Range((((challngMaxHour * 60) / doreTmp) / 2), (((challngMaxHour * 60) / doreTmp))) * 60000;
                 }
-                else if ((int)(total / j) > ((((challngMaxHour * 60) / doreTmp) * 60000) / 2))
+                else if (total / j > ((((challngMaxHour * 60) / doreTmp) * 60000) / 2))
                 {
                     timePeriod[j] = UnityEngine.Random.Range(startInterval, (((challngMaxHour * 60) / doreTmp) / 2)) * 60000;
                 }

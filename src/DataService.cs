@@ -160,8 +160,8 @@ public class DataService  {
 		int opr=0;
 		string resultWord=_connection.ExecuteScalar<string>("select * from Person where Name=?", typeWrd);
 		if(resultWord==typeWrd){
-			int ddd=_connection.ExecuteScalar<int>("select state from Person where Name=?", typeWrd);
-			if(ddd==0){
+			int state=_connection.ExecuteScalar<int>("select state from Person where Name=?", typeWrd);
+			if(state==0){
 				 _connection.Query<Person>("UPDATE Person SET state = 1 WHERE Name = ?", typeWrd);
 				 opr=2;
 			}

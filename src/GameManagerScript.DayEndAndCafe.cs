@@ -502,17 +502,17 @@ public partial class GameManagerScript : MonoBehaviour
 
     }
     public int checkTartibValid(string AnsType) { //check answer
-        // This local hides the class field state. The return codes are: 1 wrong, 2 correct but not
-        // the last question, 3 level won, 4 level won with the love meter full.
-        int state = 0;
+        // The return codes are: 1 wrong, 2 correct but not the last question, 3 level won, 4 level
+        // won with the love meter full.
+        int result = 0;
         if (AnsType == correct) {
             AnsTartbNm++;
             if (AnsTartbNm >= quTrtbTdad) { //win
                 darajEshq++;
                 // The love meter counts won levels. When it reaches 5 it is reported as full and
                 // then reset to 0 before being saved.
-                if (darajEshq >= 5) { state = 4; StartCoroutine(CorrectAnsTartib(state, AnsTartbNm - 1, darajEshq)); darajEshq = 0; }
-                else { state = 3; StartCoroutine(CorrectAnsTartib(state, AnsTartbNm - 1, darajEshq)); }
+                if (darajEshq >= 5) { result = 4; StartCoroutine(CorrectAnsTartib(result, AnsTartbNm - 1, darajEshq)); darajEshq = 0; }
+                else { result = 3; StartCoroutine(CorrectAnsTartib(result, AnsTartbNm - 1, darajEshq)); }
                 tartbAllData = "";
                 PlayerPrefs.SetString("YWYalltartib", tartbAllData);
                 PlayerPrefs.SetInt("DvvDRJtartib", darajEshq);
@@ -525,17 +525,17 @@ public partial class GameManagerScript : MonoBehaviour
                 PlayerPrefs.SetInt("DvvNmtartib", 0);
                 Debug.Log("Win...... darajEshq: " + darajEshq + "     lvl: " + PlayerPrefs.GetInt("DvvLvtartib", 0));
             }
-            else { state = 2; StartCoroutine(CorrectAnsTartib(state, AnsTartbNm - 1, darajEshq)); }
+            else { result = 2; StartCoroutine(CorrectAnsTartib(result, AnsTartbNm - 1, darajEshq)); }
             PlayerPrefs.SetInt("YWYansNm", AnsTartbNm);
             PlayerPrefs.SetInt("SrSKmtartib", 0);
             PlaySound(allaudio[33]);
 
         }
-        else { PlaySound(allaudio[4]); state = 1; } //check failed
+        else { PlaySound(allaudio[4]); result = 1; } //check failed
 
 
 
-        return state;
+        return result;
     }
 
     //>>>>>>>>>>>>> باز کردن جواب های tartib ------ باز کردن جواب های tartib 

@@ -134,7 +134,7 @@ public partial class MenuButtonScript : MonoBehaviour
         // value instead of recomputing it.
         if (PlayerPrefs.HasKey("BrThDy"))
         {
-            day = System.Convert.ToInt64(PlayerPrefs.GetString("BrThDy", (System.DateTime.Now.Ticks / System.TimeSpan.TicksPerMillisecond).ToString()));
+            day = System.Convert.ToInt64(PlayerPrefs.GetString("BrThDy", now));
         }
         else
         {
@@ -628,12 +628,11 @@ public partial class MenuButtonScript : MonoBehaviour
 
     public void pishnahad_Qu()
     {
-        string nameDevic = "";
-        nameDevic = QuDlg.GetChild(0).GetChild(0).GetComponent<InputField>().text;
+        string matn = QuDlg.GetChild(0).GetChild(0).GetComponent<InputField>().text;
 
         // The mail body is "<place>  :   a_b_c_d". It is built before validation but sent only
         // when all five fields are filled.
-        nameDevic = nameDevic + "  :   " + QuDlg.GetChild(0).GetChild(1).GetComponent<InputField>().text + "_" + QuDlg.GetChild(0).GetChild(2).GetComponent<InputField>().text + "_" + QuDlg.GetChild(0).GetChild(3).GetComponent<InputField>().text + "_" + QuDlg.GetChild(0).GetChild(4).GetComponent<InputField>().text;
+        matn = matn + "  :   " + QuDlg.GetChild(0).GetChild(1).GetComponent<InputField>().text + "_" + QuDlg.GetChild(0).GetChild(2).GetComponent<InputField>().text + "_" + QuDlg.GetChild(0).GetChild(3).GetComponent<InputField>().text + "_" + QuDlg.GetChild(0).GetChild(4).GetComponent<InputField>().text;
         // The first field is checked on its own so the player gets a specific message for it.
         if (QuDlg.GetChild(0).GetChild(0).GetComponent<InputField>().text == "")
         {
@@ -645,7 +644,7 @@ public partial class MenuButtonScript : MonoBehaviour
         }
         else
         {
-            GetComponent<NativeShareScript>().GmailToUs("feedback@mail.example", nameDevic, "com.google.android.gm", "پیشنهاد سوال - خواستگاری");
+            GetComponent<NativeShareScript>().GmailToUs("feedback@mail.example", matn, "com.google.android.gm", "پیشنهاد سوال - خواستگاری");
         }
     }
 

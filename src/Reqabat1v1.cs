@@ -237,19 +237,19 @@ public class Reqabat1v1 : Challengs
         {
             if (i == 0)
                 itemMaxDore[i] = Random.Range(10, 35);
-            else if (secIncrs >= baseStartItm)
+            else if (itmIncrs >= baseStartItm)
                 itemMaxDore[i] = 0;
-            else if (secIncrs / i > avgitemRep + 2)
-                itemMaxDore[i] = Mathf.Min(baseStartItm - secIncrs, Random.Range(8, avgitemRep - 2));
-            else if (secIncrs / i < avgitemRep - 2)
-                itemMaxDore[i] = Mathf.Min(baseStartItm - secIncrs, Random.Range(avgitemRep + 2, 40));
+            else if (itmIncrs / i > avgitemRep + 2)
+                itemMaxDore[i] = Mathf.Min(baseStartItm - itmIncrs, Random.Range(8, avgitemRep - 2));
+            else if (itmIncrs / i < avgitemRep - 2)
+                itemMaxDore[i] = Mathf.Min(baseStartItm - itmIncrs, Random.Range(avgitemRep + 2, 40));
             else
-                itemMaxDore[i] = Mathf.Min(baseStartItm - secIncrs, Random.Range(8, 40));
-            secIncrs += itemMaxDore[i];
+                itemMaxDore[i] = Mathf.Min(baseStartItm - itmIncrs, Random.Range(8, 40));
+            itmIncrs += itemMaxDore[i];
             PlayerPrefs.SetInt(keyBase + "MxDore" + i, itemMaxDore[i]);
         }
         // Random jitter for period lengths, in whole minutes from 0 to 10.
-        itmIncrs = 10;
+        secIncrs = 10;
         int infltPrd1, infltPrd2, LastPrdSec = challngMaxTime, randZon = 0;
         // Two periods, about a third and two thirds of the way through, are lengthened so the
         // rival appears to pause twice.
@@ -257,7 +257,7 @@ public class Reqabat1v1 : Challengs
         for (int i = 0; i < dore; i++)
         {
 
-            randZon = Random.Range(0, itmIncrs + 1);
+            randZon = Random.Range(0, secIncrs + 1);
             // Example with dore = 10. The first period is 18000000/30 = 600000 ms (10 minutes),
             // plus or minus up to 10 minutes, but never below 3 minutes. Middle periods are 900000
             // ms (15 minutes) plus 0–10 minutes, and the two pause periods add another 20 or 30
@@ -406,7 +406,7 @@ public class Reqabat1v1 : Challengs
             // its cumulative cap adds 16–47 points per gain step elapsed since that period began.
             // For example, 30 minutes into a period with a 3-minute step gives 10 steps, which is
             // 160–470 points, clamped to the cap.
-            if ((int)(challngSecondPassed / 60000) > (startTmp / 60000) && itemCountRaqib < stItmTmp)
+            if (challngSecondPassed / 60000 > (startTmp / 60000) && itemCountRaqib < stItmTmp)
             {
                 int maxRand = Random.Range(minItemInLvl, minItemInLvl * 3);
                 numIttmGet = (int)((challngSecondPassed - startTmp) / randNPrd);

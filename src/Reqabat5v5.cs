@@ -498,7 +498,7 @@ public class Reqabat5v5 : Challengs
                 // Each interval that still fits leaves at least one whole minute and counts as one
                 // level. The first interval that does not fit stops the count.
                 endTimeTmp = endTimeTmp - PlayerPrefs.GetInt(keyBase + "TmPriod" + i + "" + j);
-                if ((int)(endTimeTmp / 60000) <= 0)
+                if (endTimeTmp / 60000 <= 0)
                 {
                     break;
                 }
@@ -548,9 +548,8 @@ public class Reqabat5v5 : Challengs
             wifi_Icon.SetActive(false);
             step = PlayerPrefs.GetInt(keyBase + "Stp", 0);
             myName = PlayerPrefs.GetString(keyBase + "nmeMyy");
-            int itemCountTmp = 0;
-            EventDlg.GetChild(0).GetChild(0).GetChild(0).GetChild(1).GetComponent<Text>().text = "" + itemCountTmp;
-            EventDlg.GetChild(0).GetChild(0).GetChild(0).GetChild(2).GetComponent<Text>().text = "" + (itemCountTmp + 20);
+            EventDlg.GetChild(0).GetChild(0).GetChild(0).GetChild(1).GetComponent<Text>().text = "0";
+            EventDlg.GetChild(0).GetChild(0).GetChild(0).GetChild(2).GetComponent<Text>().text = "20";
 
 
             // This is the snapshot ranking used for podium markers and for the finish place labels
@@ -882,14 +881,14 @@ public class Reqabat5v5 : Challengs
         if (!havCar) PlayerPrefs.SetInt("LsssstMshEvn", 0);
 
         string[] arrOfStr = fmTmp.userNames.Split('_');
-        List<int> asadd = fmTmp.carIds.ToList();
+        List<int> carPool = fmTmp.carIds.ToList();
         // The prize car is removed from the pool so no rival drives it.
-        asadd.Remove(PlayerPrefs.GetInt("LsssstMshEvn", 0));
+        carPool.Remove(PlayerPrefs.GetInt("LsssstMshEvn", 0));
         for (int i = 4; i >= 1; i--)
         {
             PlayerPrefs.SetString(keyBase + "nmeRqb" + i, arrOfStr[UnityEngine.Random.Range(0, arrOfStr.Length)]);
             PlayerPrefs.SetInt(keyBase + "prflRqb" + i, fmTmp.lebasIds[UnityEngine.Random.Range(0, fmTmp.lebasIds.Length)]);
-            PlayerPrefs.SetInt(keyBase + "mashnRqb" + i, asadd[UnityEngine.Random.Range(0, asadd.Count)]);
+            PlayerPrefs.SetInt(keyBase + "mashnRqb" + i, carPool[UnityEngine.Random.Range(0, carPool.Count)]);
         }
     }
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using System;
-using System.Collections.Generic;
 /// <summary>
 /// Step-climbing challenge: each won level in a row moves the player one step up the stepsIcon
 /// ladder, a loss drops back to step 0, and the gift set shown depends on the current step.

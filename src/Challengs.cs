@@ -76,10 +76,9 @@ public class Challengs : MonoBehaviour
         PlayerPrefs.SetInt(keyBase + "Scorrr", itemCount);
         PlayerPrefs.SetInt(keyBase + "Scorrr_Bfr", itemCountBfr);
 
-        long m_startTick = System.DateTime.Now.Ticks / 10000;
         // The stored value is the end moment: now plus the duration, in milliseconds. Every timer
         // computes the time left from it.
-        challngStrtTm = m_startTick + challngMaxTime;
+        challngStrtTm = System.DateTime.Now.Ticks / 10000 + challngMaxTime;
         PlayerPrefs.SetString(keyBase + "timSt", challngStrtTm.ToString());
 
 

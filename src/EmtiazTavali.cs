@@ -9,9 +9,6 @@ using GoogleMobileAds.Api;
 using ArabicSupport;
 using System.Runtime.InteropServices;
 using TMPro;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
 
 public class EmtiazTavali : Challengs
 {
@@ -275,7 +272,7 @@ public class EmtiazTavali : Challengs
             EventDlg.GetChild(0).GetChild(0).GetChild(0).GetChild(1).GetChild(3).GetComponent<RectTransform>().anchoredPosition = EventDlg.GetChild(0).GetChild(0).GetChild(0).GetChild(1).GetChild(step).GetComponent<RectTransform>().anchoredPosition;
             EventDlg.GetChild(0).GetChild(0).GetChild(0).GetChild(1).GetChild(3).GetComponent<RectTransform>().eulerAngles = EventDlg.GetChild(0).GetChild(0).GetChild(0).GetChild(1).GetChild(step).GetComponent<RectTransform>().eulerAngles;
 
-            EventDlg.GetChild(0).GetChild(0).GetChild(0).GetChild(1).GetChild(3).GetChild(2).transform.position = EventDlg.GetChild(0).GetChild(0).GetChild(0).GetChild(3).GetChild(step).position;
+            EventDlg.GetChild(0).GetChild(0).GetChild(0).GetChild(1).GetChild(3).GetChild(2).position = EventDlg.GetChild(0).GetChild(0).GetChild(0).GetChild(3).GetChild(step).position;
 
 
             // The step advances before the gift is chosen. Because GiftBaseStep receives the new

@@ -34,7 +34,7 @@ public class EmtiazZaman : Challengs
         // The stored time is only read when its key exists; otherwise challngStrtTm keeps its
         // current value. The value is stored as a string because PlayerPrefs has no 64-bit integer
         // type.
-        if (PlayerPrefs.HasKey(keyBase + "timSt")) { challngStrtTm = Convert.ToInt64(PlayerPrefs.GetString(keyBase + "timSt", Convert.ToInt64(DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond).ToString())); }
+        if (PlayerPrefs.HasKey(keyBase + "timSt")) { challngStrtTm = Convert.ToInt64(PlayerPrefs.GetString(keyBase + "timSt", (DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond).ToString())); }
         iconStep.GetComponent<Image>().sprite = stepsIcon[step];
         if (firstTime)
         {
@@ -102,8 +102,7 @@ public class EmtiazZaman : Challengs
     }
     public override (bool enablePermission_parnt, bool enableIcon) ChallengePermission(string gameTyp, string mozuatLevel, int situation)
     {
-        bool okToshw = (gameTyp == "Mamooli" || gameTyp == "Muuuusahk");
-        return (okToshw, false);
+        return (gameTyp == "Mamooli" || gameTyp == "Muuuusahk", false);
     }
     protected override void updateForsatUi(Transform parent)
     {
@@ -204,22 +203,22 @@ public class EmtiazZaman : Challengs
         EventDlg.GetChild(0).GetChild(0).GetChild(0).GetChild(7).GetChild(0).GetComponent<Button>().onClick.RemoveAllListeners();
         EventDlg.GetChild(0).GetChild(0).GetChild(0).GetChild(7).GetChild(0).GetComponent<Button>().onClick.AddListener(() =>
         {
-            OnClickGiftBox(0, 1, EventDlg.GetChild(0).GetChild(0).GetChild(0).GetChild(7).transform, 0);
+            OnClickGiftBox(0, 1, EventDlg.GetChild(0).GetChild(0).GetChild(0).GetChild(7), 0);
         });
         EventDlg.GetChild(0).GetChild(0).GetChild(0).GetChild(7).GetChild(1).GetComponent<Button>().onClick.RemoveAllListeners();
         EventDlg.GetChild(0).GetChild(0).GetChild(0).GetChild(7).GetChild(1).GetComponent<Button>().onClick.AddListener(() =>
         {
-            OnClickGiftBox(1, 1, EventDlg.GetChild(0).GetChild(0).GetChild(0).GetChild(7).transform, 0);
+            OnClickGiftBox(1, 1, EventDlg.GetChild(0).GetChild(0).GetChild(0).GetChild(7), 0);
         });
         EventDlg.GetChild(0).GetChild(0).GetChild(0).GetChild(7).GetChild(2).GetComponent<Button>().onClick.RemoveAllListeners();
         EventDlg.GetChild(0).GetChild(0).GetChild(0).GetChild(7).GetChild(2).GetComponent<Button>().onClick.AddListener(() =>
         {
-            OnClickGiftBox(2, 1, EventDlg.GetChild(0).GetChild(0).GetChild(0).GetChild(7).transform, 0);
+            OnClickGiftBox(2, 1, EventDlg.GetChild(0).GetChild(0).GetChild(0).GetChild(7), 0);
         });
         EventDlg.GetChild(0).GetChild(0).GetChild(0).GetChild(7).GetChild(3).GetComponent<Button>().onClick.RemoveAllListeners();
         EventDlg.GetChild(0).GetChild(0).GetChild(0).GetChild(7).GetChild(3).GetComponent<Button>().onClick.AddListener(() =>
         {
-            OnClickGiftBox(3, 1, EventDlg.GetChild(0).GetChild(0).GetChild(0).GetChild(7).transform, 0);
+            OnClickGiftBox(3, 1, EventDlg.GetChild(0).GetChild(0).GetChild(0).GetChild(7), 0);
         });
 
     }

@@ -265,9 +265,8 @@ public partial class GameManagerScript : MonoBehaviour
     {
         lastfsl = 2;
         fsl = lastfsl;
-        int hlpnew = lastfsl;
         PlayerPrefs.SetInt("qWhfs", lastfsl);
-        PlayerPrefs.SetInt("qWhbeffs", hlpnew);
+        PlayerPrefs.SetInt("qWhbeffs", lastfsl);
         // fsl 7 and above must be tested before "> 2", or it would get 30 instead of 40.
         if (fsl == 0) { lastlvl = 5; }
         else if (fsl == 1) { lastlvl = 10; }

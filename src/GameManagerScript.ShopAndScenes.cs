@@ -209,7 +209,7 @@ public partial class GameManagerScript:MonoBehaviour {
     IEnumerator LoadingSceneRealProgress(string sceneName)
     {
         long strtLoad=System.DateTime.Now.Ticks/ TimeSpan.TicksPerMillisecond;
-        long endLoad=System.DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond;;
+        long endLoad=System.DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond;
         sceneAO = SceneManager.LoadSceneAsync(sceneName);
         // Activation is held back until the load reaches LOAD_READY_PERCENTAGE and at least one
         // second has passed. This keeps the close animation visible for short loads. Unity does

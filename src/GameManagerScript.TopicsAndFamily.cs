@@ -156,7 +156,7 @@ public partial class GameManagerScript : MonoBehaviour
             float totalTartib = 0;
             for (int i = 0; i < numIshdar; i++)
             {
-                totalTartib += (float)PlayerPrefs.GetInt("Stt%Moz" + MozuMojaz[i], 0);
+                totalTartib += PlayerPrefs.GetInt("Stt%Moz" + MozuMojaz[i], 0);
                 UpdateMozuTask(MozuMojaz[i]);
                 // Topics past the first five get a different badge in the task list.
                 if (i > 4)//nshoon dadan rooye khod mozoo dadan hazf beshe

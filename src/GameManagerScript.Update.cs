@@ -322,7 +322,7 @@ public partial class GameManagerScript : MonoBehaviour
                     enrg++;
                     PlayerPrefs.SetInt("DsHsEnn", enrg);
                     BoostrDlg.transform.GetChild(2).GetChild(0).GetComponent<Text>().text = enrg + "";
-                    jooshDlg.GetChild(0).GetChild(3).GetChild(3).GetComponentInChildren<Text>().text = enrg + ""; ;
+                    jooshDlg.GetChild(0).GetChild(3).GetChild(3).GetComponentInChildren<Text>().text = enrg + "";
                     enrgDlg.transform.GetChild(0).GetChild(2).GetChild(1).GetComponentInChildren<Text>().text = enrg + "";
                     // The refill clock restarts from now, so time past one full interval is not
                     // carried over to the next unit by this step.

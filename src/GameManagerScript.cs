@@ -209,7 +209,7 @@ public partial class GameManagerScript : MonoBehaviour
                 
                 // This assumes each later answer leaves half the question time. With 50 to fill, 8
                 // filled and QuTim 10, it gives round(42 / 5) = 8.
-                needQuToWn = (int)Math.Round((float)((((numQues / nesbtSaat) * QuTim) - kapsool) / (QuTim / 2f)));
+                needQuToWn = (int)Math.Round((((numQues / nesbtSaat) * QuTim) - kapsool) / (QuTim / 2f));
                 if (kapsool >= ((numQues / nesbtSaat) * QuTim)) {
                     cntRand = 3; EndDly = 3;
                     goalDone = true;

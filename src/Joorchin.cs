@@ -543,7 +543,7 @@ public class Joorchin
                     gridPrnt.GetChild(i).GetChild(1).GetComponent<Shadow>().enabled = false;
                     // Fa.faConvert is applied to every shown string before it is put into a Text
                     // component.
-                    gridPrnt.GetChild(i).GetChild(1).GetComponent<Text>().text = Fa.faConvert(dataSource[availablesDataIndx[tmpRandomInx]].ToString());
+                    gridPrnt.GetChild(i).GetChild(1).GetComponent<Text>().text = Fa.faConvert(dataSource[availablesDataIndx[tmpRandomInx]]);
                     gridPrnt.GetChild(i).GetChild(0).gameObject.SetActive(false);
                 }
                 else if (blockType == 1)

@@ -475,8 +475,8 @@ public partial class MenuButtonScript : MonoBehaviour {
             float boostNmr = PlayerPrefs.GetFloat("SrvNmBkh", PlayerPrefs.GetInt("SrvNmBkh", 0));
             // These are float divisions, so a zero count yields NaN or Infinity in the string
             // instead of throwing.
-            float boostSrd = (((float)PlayerPrefs.GetInt("QPplAAA")) - boostNmr) / (float)PlayerPrefs.GetInt("QPplAAA");
-            float boostSrd_Mmmoool = (float)PlayerPrefs.GetInt("SrvNmBkh_Mamol", 0) / (float)PlayerPrefs.GetInt("SrvPlyyyy_Mamol", 0);
+            float boostSrd = (PlayerPrefs.GetInt("QPplAAA") - boostNmr) / PlayerPrefs.GetInt("QPplAAA");
+            float boostSrd_Mamol = (float)PlayerPrefs.GetInt("SrvNmBkh_Mamol", 0) / (float)PlayerPrefs.GetInt("SrvPlyyyy_Mamol", 0);
             float boostSrd_Keyyy = (float)PlayerPrefs.GetInt("SrvNmBkh_Keyyy", 0) / (float)PlayerPrefs.GetInt("SrvPlyyyy_Keyyy", 0);
             float boostSrd_Moosh = (float)PlayerPrefs.GetInt("SrvNmBkh_Moosh", 0) / (float)PlayerPrefs.GetInt("SrvPlyyyy_Moosh", 0);
             float boostSrd_Gndm = (float)PlayerPrefs.GetInt("SrvNmBkh_Sat", 0) / (float)PlayerPrefs.GetInt("SrvPlyyyy_Sat", 0);
@@ -503,7 +503,7 @@ public partial class MenuButtonScript : MonoBehaviour {
                                     bnr + "@" + Fnth + "@" +
                                     PlayerPrefs.GetInt("EEDDccc") + "@" +
                                     PlayerPrefs.GetInt("SrvGrrCC") + "@" + PlayerPrefs.GetInt("SrvByYakh") + "@" +
-                                    boostSrd_Mmmoool + "@" + boostSrd_Keyyy + "@" +
+                                    boostSrd_Mamol + "@" + boostSrd_Keyyy + "@" +
                                     boostSrd_Moosh + "@" + boostSrd_Gndm + "@" +
                                     "00@00@00" +
                                     "");
@@ -528,12 +528,11 @@ public partial class MenuButtonScript : MonoBehaviour {
 
     private void submitIfNot(int reqUsr)
     {
-        string vvv = "";
         WWWForm form = new WWWForm();
         string url = UrBse + "/InsVsGvdvv.php";
         form.AddField("upRn", "0");
         form.AddField("NmMr", "");
-        form.AddField("CdUr", vvv);
+        form.AddField("CdUr", "");
         // AndroidJavaClass works only on a device, so the editor uses Unity's own identifier.
         if (!Application.isEditor) dvcIdenti = generateDeviceUniqueIdentifier(false);
         else dvcIdenti = SystemInfo.deviceUniqueIdentifier;
